@@ -17,7 +17,7 @@ public class BossWallColor : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-
+		changeColor();
     }
 
 
