@@ -136,11 +136,6 @@ namespace Example
 				GameObject f = Box(Obj(floor + "_stage" + n, root.transform, 0, -1000, 0, GameConstants.FLOOR_TAG), 12, 1, 200);
 				f.AddComponent<floorController>();
 			}
-			if (n == 6)
-			{
-				GameObject scenery = Obj("scenarioL6", root.transform, 30, -1000, -400, GameConstants.SCENARIO_L6);
-				scenery.AddComponent<Scenario>();
-			}
 		}
 
 		// A game scene: section 1 (stage1) or section 2 (stageS2), everything under the kept root [GAME].
@@ -351,6 +346,7 @@ namespace Example
 			Box(Obj(GameConstants.OBJ_MOTOSTORE, r, 0, section == 2 ? 2 : -1000, -200, GameConstants.DOT_MOTOSTORE_TAG), 4, 4, 4).AddComponent<MotoStoreController>();
 			Obj(GameConstants.OBJ_TOWER_SFONDO, r, 0, -50, -2000).AddComponent<TowerBackground>();
 			Obj(GameConstants.OBJ_RCITY, r, 0, 0, -2500).AddComponent<RCity>();
+			Obj("scenarioL6", r, 30, 0, -400, GameConstants.SCENARIO_L6).AddComponent<Scenario>();
 			if (section == 2)
 			{
 				for (int i = 1; i <= 3; i++)
