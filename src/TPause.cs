@@ -1,0 +1,37 @@
+/*
+ * The pause screen, on imgPauseScreen. It shows while activatePauseScreen is set (TapController.showPause)
+ * and hides otherwise; resuming hides it and lets the engine run again.
+ */
+using UnityEngine;
+
+public class TPause : MonoBehaviour {
+
+	public bool activatePauseScreen;
+
+	private EngineController engine;
+
+	void Start () 
+	{
+		engine = GameObject.Find(GameConstants.OBJ_ENGINE).GetComponent<EngineController>();
+		transform.localScale = new Vector3(0,0,0);
+	}
+	
+	void Update () 
+	{
+		if(activatePauseScreen)
+		{
+			transform.localScale = new Vector3(1,1,1);
+		}
+		else
+		{
+			transform.localScale = new Vector3(0,0,0);
+		}
+	}
+	
+	public void setDisactivatePauseScreen()
+	{
+		activatePauseScreen = false;
+		transform.localScale = new Vector3(0,0,0);
+		engine.isPauseGame = false;
+	}
+}
