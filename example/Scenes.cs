@@ -242,7 +242,9 @@ namespace Example
 			barrierScript.material = Mat("barrier");
 			barrierScript.texture = new Texture("grid");
 
-			// The engine.
+			// The engine, after the intro and the tap controller, whose Start it relies on in section 2.
+			Obj(GameConstants.OBJ_INTRO, r).AddComponent<IntroController>();
+			Obj("tapUI", r).AddComponent<TapController>();
 			GameObject engineObj = Obj(GameConstants.OBJ_ENGINE, r);
 			engineObj.AddComponent<FrameRateController>();
 			EngineController engine = engineObj.AddComponent<EngineController>();
@@ -250,8 +252,6 @@ namespace Example
 			engine.gameSection = section;
 			engine.activateTutorial = section == 1;
 			if (section == 2) engine.level = 11;
-			Obj(GameConstants.OBJ_INTRO, r).AddComponent<IntroController>();
-			Obj("tapUI", r).AddComponent<TapController>();
 
 			Templates(r);
 			Bosses(r, section);

@@ -1,0 +1,147 @@
+// One test for each job of jobs.md, driven as the host example drives the game.
+using System.Linq;
+using Example;
+using GoogleMobileAds.Api;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class JobTests
+{
+	[Fact]
+	public void LoadingScreenFadesInAndLoadsTheFirstStage()
+	{
+		Play.Load("disclaimer");
+		float turn = GameObject.Find("dotLoader").transform.eulerAngles.y;
+		Host.Run(3);
+		Assert.True(Play.Get<CanvasRenderer>(GameConstants.IMG_LOGO).GetAlpha() > 0.5f);
+		Assert.NotEqual(turn, GameObject.Find("dotLoader").transform.eulerAngles.y);
+		Assert.True(GameObject.Find("dotLoader").GetComponent<Animation>().IsPlaying(GameConstants.DOT_SLEEP));
+		Assert.True(Play.Until(() => Host.sceneName == "stage1", 40));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void TitleScreenShowsRecordVersionMusicAndBanner()
+	{
+		var save = new SaveAndLoadStatusController { trofeiStatus = new bool[6], lastRecord = 1234 };
+		Play.Load("disclaimer");
+		save.saveDataInfo();
+		Play.Until(() => Host.sceneName == "stage1", 40);
+		Vector3 camera = Camera.main.transform.position;
+		Host.Run(4);
+		Assert.Equal("Record: 1234", Play.Text(GameConstants.TXT_RECORD));
+		Assert.Equal("build v.1.0", Play.Text(GameConstants.TXT_VERSION));
+		Assert.NotEqual(camera, Camera.main.transform.position);
+		AudioSource music = Play.Get<AudioSource>(GameConstants.OBJ_MUSIC_TRACK);
+		Assert.True(music.isPlaying);
+		Assert.Equal(Play.Get<MusicTracker>(GameConstants.OBJ_MUSIC_TRACK).audioClip[GameConstants.MUSIC_INTRO], music.clip);
+		var banner = (BannerView)typeof(GBannerAds).GetField("bannerView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+			.GetValue(Play.Get<GBannerAds>(GameConstants.OBJ_GOOGLE_REWARD_ADS));
+		Assert.True(banner.IsLoaded && banner.IsShown);
+		Assert.Equal(GameConstants.DOT_STATE_SLEEP, Play.Dot.animationState);
+	}
+
+	[Fact]
+	public void StartingARunWakesTheDotAndFillsTheEnergy()
+	{
+		Play.Load("stage1");
+		Player.Press("startGame");
+		Host.Run(8);
+		Assert.True(Play.Dot.isOpenEye);
+		Assert.True(Play.Engine.startGame);
+		Assert.Equal(1f, Play.Energy);
+		Assert.True(GameObject.Find(GameConstants.BTN_SKIP_TUTORIAL).GetComponentInChildren<Text>().color.a > 0);
+		Assert.True(Play.Until(() => Play.Engine.inRun, 20));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void TutorialShowsItsTextBesideTheObstacleInSlowMotionAndCanBeSkipped()
+	{
+		Play.Run(tutorial: true);
+		TextMesh tutorial = GameObject.Find("txtTutorial").GetComponent<TextMesh>();
+		Assert.True(Play.Until(() => tutorial.text != "", 30));
+		Assert.Contains(tutorial.text, new[] { GameConstants.TXT_TUTORIAL_SLIDE_FINGER, GameConstants.TXT_TUTORIAL_ORB });
+		Assert.Equal(-0.1f, Play.Engine.speedRun, 2);
+		Assert.Equal(0, Play.Engine.level);
+		Player.Press("skipTutorial");
+		Assert.False(Play.Engine.activateTutorial);
+		Assert.True(Play.Engine.isShowTutorialSlide && Play.Engine.isShowTutorialJumpMiddle && Play.Engine.isShowTutorialTackle);
+	}
+
+	[Fact]
+	public void SwipesMoveTheDotALaneAndTackleAndPassedObstaclesScore()
+	{
+		Play.Run();
+		Player.Swipe("left");
+		Host.Run(1);
+		Assert.Equal(2.6f, Play.Dot.transform.position.x, 1);
+		Player.Swipe("right");
+		Host.Run(1);
+		Assert.Equal(0f, Play.Dot.transform.position.x, 1);
+		Player.Swipe("down");
+		Assert.Equal(GameConstants.DOT_STATE_TAKLE, Play.Dot.animationState);
+		GameObject obstacle = Play.Spawn("obstacle1", 60, 2.5f);
+		obstacle.GetComponent<ObstacleController>().setID(1);
+		long score = Play.Score;
+		Assert.True(Play.Until(() => obstacle.GetComponent<ObstacleController>().isPassed, 10));
+		Assert.False(Play.Engine.isHIT);
+		Assert.True(Play.Score >= score + GameConstants.POINT_FOR_OBSTACLE);
+		Assert.NotEmpty(Play.Clones(GameConstants.OBJ_DOT_SCORE));
+	}
+
+	[Fact]
+	public void AnObstacleHitEndsInGameOverAndRetryStandsTheDotUp()
+	{
+		Play.Run();
+		Play.Spawn("obstacle1", 10).GetComponent<ObstacleController>().setID(1);
+		Assert.True(Play.Until(() => Play.Engine.showGameOver, 10));
+		Assert.Equal(GameConstants.DOT_STATE_IMPACT_FRONT, Play.Dot.animationState);
+		Assert.Equal(1f, Play.Get<Text>(GameConstants.OBJ_TXTGAMEOVER).color.a, 1);
+		Host.Run(1);
+		Assert.Equal(1f, Play.Get<Image>(GameConstants.OBJ_BTNRETRY).fillAmount, 1);
+		Assert.Equal(1f, Play.Get<Image>(GameConstants.OBJ_BTN_GO_TO_TITLE).fillAmount, 1);
+		Player.Press("retryGame");
+		Assert.True(Play.Until(() => !Play.Engine.isHIT, 10));
+		Assert.False(Play.Engine.showGameOver);
+		Host.Step();
+		Assert.True(Play.Engine.speedRun < 0);
+	}
+
+	[Fact]
+	public void EnergyDrainsAtFullSpeedAndAnOrbRestoresIt()
+	{
+		Play.Run();
+		Assert.True(Play.Until(() => Play.Engine.speedRun == GameConstants.MAX_SPEED_RUN, 20));
+		Host.Run(3);
+		Assert.True(Play.Energy < 1);
+		Play.Get<Image>(GameConstants.IMG_ENERGY).fillAmount = 0.5f;
+		float drained = Play.Energy;
+		GameObject.Find("stage1").GetComponent<Stage1>().generateOrbFromEnemy(0, 2, Play.Dot.transform.position.z - 10);
+		Assert.True(Play.Until(() => Play.Energy > drained, 2));
+		Assert.Equal(drained + GameConstants.INCR_ENERGY_ORB, Play.Energy, 2);
+	}
+
+	[Fact]
+	public void ObstaclesPassedLeadToTheNextLevelItsStageAndItsWalls()
+	{
+		Play.Load("stage1");
+		Play.Engine.level = 1;
+		Player.Press("startGame");
+		Player.Press("skipTutorial");
+		Assert.True(Play.Until(() => Play.Text(GameConstants.TXT_LEVEL) == "Level 2", 30));
+		Assert.True(CameraController.instance.activateCameraAround);
+		Assert.True(Play.Until(() => Play.Get<TLevel>(GameConstants.TXT_LEVEL).isFade, 10));
+		Play.Engine.iobstaclePassed = 8;
+		Assert.True(Play.Until(() => Host.sceneName == "stage2", 2));
+		Assert.Equal(2, Play.Engine.level);
+		Assert.NotNull(GameObject.Find("[GAME]"));
+		Host.Run(5);
+		Assert.Equal("Level 3", Play.Text(GameConstants.TXT_LEVEL));
+		Play.Engine.iobstaclePassed = 16;
+		Host.Step();
+		Assert.Equal(3, Play.Engine.level);
+		Assert.Same(GameObject.Find("wallLeft_stage2"), GameObject.Find("stage1").GetComponent<Stage1>().wallLeft[0]);
+	}
+}

@@ -1,0 +1,64 @@
+// Starts the game as the host example does, on the same scene builders, in a fresh save folder.
+using System;
+using System.IO;
+using System.Linq;
+using Example;
+using UnityEngine;
+using UnityEngine.UI;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Play
+{
+	public static string SaveFolder;
+
+	public static void Load(string scene, int seed = 1)
+	{
+		SaveFolder = Path.Combine(Path.GetTempPath(), "runner-tests", Guid.NewGuid().ToString("N"));
+		Environment.SetEnvironmentVariable("GAME_DATA_PATH", SaveFolder);
+		Host.Reset();
+		GameConstants.MAX_SPEED_RUN = -1.2f;
+		UnityEngine.Random.InitState(seed);
+		Scenes.Register();
+		Host.LoadScene(scene);
+		Host.Step();
+	}
+
+	// The title screen, the start button pressed (the tutorial skipped unless asked for), and the run under
+	// way past the first level's title.
+	public static void Run(bool tutorial = false)
+	{
+		Load("stage1");
+		Player.Press("startGame");
+		if (!tutorial) Player.Press("skipTutorial");
+		Until(() => Engine.inRun && Get<TLevel>(GameConstants.TXT_LEVEL).isFade, 30);
+	}
+
+	public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
+	public static EngineController Engine => Get<EngineController>(GameConstants.OBJ_ENGINE);
+	public static DotController Dot => Get<DotController>(GameConstants.OBJ_DOT);
+	public static float Energy => Get<Image>(GameConstants.IMG_ENERGY).fillAmount;
+	public static string Text(string name) => GameObject.Find(name).GetComponentInChildren<Text>().text;
+	public static long Score => Get<TFullScore>(GameConstants.OBJ_FULL_SCORE).fullPoint;
+
+	public static GameObject[] Clones(string name) => Host.Objects.Where(o => o.name == name + "(Clone)").ToArray();
+
+	// Runs frames until the condition holds, at most the given game time; true if it held.
+	public static bool Until(Func<bool> condition, float seconds)
+	{
+		for (int i = 0; i < seconds * 30; i++)
+		{
+			if (condition()) return true;
+			Host.Step();
+		}
+		return condition();
+	}
+
+	// A clone of a scene template, made as the stage makes its clones (ID 1), at a distance in front of the hero.
+	public static GameObject Spawn(string template, float ahead, float x = 0)
+	{
+		Vector3 dot = GameObject.Find(GameConstants.OBJ_DOT).transform.position;
+		GameObject clone = UnityEngine.Object.Instantiate(GameObject.Find(template), new Vector3(dot.x + x, 0, dot.z - ahead), Quaternion.Euler(0, 0, 0));
+		return clone;
+	}
+}
