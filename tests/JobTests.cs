@@ -46,6 +46,7 @@ public class JobTests
 	public void StartingARunWakesTheDotAndFillsTheEnergy()
 	{
 		Play.Load("stage1");
+		Host.Step();
 		Player.Press("startGame");
 		Host.Run(8);
 		Assert.True(Play.Dot.isOpenEye);
@@ -128,6 +129,7 @@ public class JobTests
 	{
 		Play.Load("stage1");
 		Play.Engine.level = 1;
+		Host.Step();
 		Player.Press("startGame");
 		Player.Press("skipTutorial");
 		Assert.True(Play.Until(() => Play.Text(GameConstants.TXT_LEVEL) == "Level 2", 30));
@@ -143,5 +145,83 @@ public class JobTests
 		Host.Step();
 		Assert.Equal(3, Play.Engine.level);
 		Assert.Same(GameObject.Find("wallLeft_stage2"), GameObject.Find("stage1").GetComponent<Stage1>().wallLeft[0]);
+	}
+
+	[Fact]
+	public void SpinnerDiscsDestroyAnEnemyAndComeBack()
+	{
+		Play.Run();
+		Play.Spawn(GameConstants.OBJ_SPINNER_POWER_UP, 5).GetComponent<DiscSpinnerPowerUP>().ID = 1;
+		Assert.True(Play.Until(() => Play.Dot.isSpinnerActive, 5));
+		Host.Step();
+		Assert.Equal(GameConstants.DISC_SCALE, GameObject.Find(GameConstants.OBJ_DISC_LEFT).transform.localScale.x);
+		Assert.Equal(1f, Play.Get<Image>(GameConstants.OBJ_IMG_SHIELD_COUNTER).fillAmount);
+		GameObject.Find("stage1").GetComponent<Stage1>().generateEnemy(1, 1);
+		GameObject sector = Play.Clones(GameConstants.OBJ_SECTOR)[0];
+		Assert.True(Play.Until(() => Vector3.Distance(sector.transform.position, Play.Dot.transform.position) < 30, 20));
+		long score = Play.Score;
+		Player.Touch("sector(Clone)");
+		DiscLeftController disc = Play.Get<DiscLeftController>(GameConstants.OBJ_DISC_LEFT);
+		Assert.True(disc.isLaunch);
+		Assert.True(Play.Until(() => sector == null, 10));
+		Assert.True(Play.Score >= score + GameConstants.POINT_FOR_ENEMY_TYPE1);
+		Assert.Equal(1, Play.Get<ArchiviementControl>(GameConstants.OBJ_PANEL_ARCHIVIEMENT).enemyDestroyed);
+		Assert.True(Play.Until(() => !disc.isLaunch, 10));
+		Assert.True(Play.Get<Image>(GameConstants.OBJ_IMG_SHIELD_COUNTER).fillAmount < 1);
+	}
+
+	[Fact]
+	public void ShieldTakesAnObstacleUntilItsCounterIsUsedUp()
+	{
+		Play.Run();
+		Play.Spawn(GameConstants.OBJ_SHIELD_POWER_UP, 5).GetComponent<ShieldPowerUpController>().ID = 1;
+		Assert.True(Play.Until(() => Play.Dot.isShieldActive, 5));
+		Host.Step();
+		Assert.Equal(1f, GameObject.Find(GameConstants.OBJ_SHIELD).transform.localScale.x);
+		Assert.Equal(1f, Play.Get<Image>(GameConstants.OBJ_SHIELD_ENERGY_COUNTER).fillAmount);
+		Play.Spawn("obstacle1", 10).GetComponent<ObstacleController>().setID(1);
+		Assert.True(Play.Until(() => Play.Clones(GameConstants.OBJ_OBSTACLE_EXPLOSION).Length > 0, 5));
+		Assert.False(Play.Engine.isHIT);
+		Assert.True(Play.Get<Image>(GameConstants.OBJ_SHIELD_ENERGY_COUNTER).fillAmount < 1);
+	}
+
+	[Fact]
+	public void SwordShowsWithItsTrailAndTurnsAShotAway()
+	{
+		Play.Run();
+		Play.Spawn(GameConstants.OBJ_SABER_POWER_UP, 5).GetComponent<swordPowerUp>().ID = 1;
+		Assert.True(Play.Until(() => Play.Dot.isSwordActive, 5));
+		Host.Step();
+		GameObject sword = GameObject.Find(GameConstants.OBJ_SWORD);
+		Assert.Equal(GameConstants.OBJ_SWORD_SCALE, sword.transform.localScale.x);
+		Assert.True(sword.GetComponent<TrailRenderer>().enabled);
+		Assert.Equal(1f, Play.Get<Image>(GameConstants.OBJ_ENERGY_SWORD).fillAmount);
+		float energy = Play.Energy;
+		GameObject shot = Play.Spawn(GameConstants.OBJ_LASER_DRONE, 5);
+		shot.transform.position += new Vector3(0, 2, 0);
+		shot.GetComponent<LaserEnemy>().isShoot = true;
+		Host.Run(0.5f);
+		Assert.True(Play.Energy >= energy + GameConstants.DECR_ENERGY * 20);
+		Assert.True(shot.transform.position.z < Play.Dot.transform.position.z - 5);
+	}
+
+	[Fact]
+	public void DronesArriveHoverShootAndLeave()
+	{
+		Play.Load("stage1");
+		Play.Engine.level = 2;
+		Play.Engine.maxNumberObstacle = 1000;
+		Play.Engine.activateTutorial = false;
+		Host.Step();
+		Player.Press("startGame");
+		Player.Press("skipTutorial");
+		Assert.True(Play.Until(() => Play.Clones(GameConstants.OBJ_SECTOR).Length == 2, 40));
+		GameObject sector = Play.Clones(GameConstants.OBJ_SECTOR)[0];
+		Assert.True(Play.Until(() => Vector3.Distance(sector.transform.position, Play.Dot.transform.position) < 30, 20));
+		float energy = Play.Energy;
+		Assert.True(Play.Until(() => Play.Clones(GameConstants.OBJ_LASER_DRONE).Length > 0, 5));
+		Assert.True(Play.Until(() => Play.Energy < energy + GameConstants.DECR_ENERGY_FROM_LASER_ENEMY / 2, 10));
+		Assert.True(Play.Until(() => sector.GetComponent<SectorController>().goaway, 40));
+		Assert.True(Play.Until(() => sector == null, 10));
 	}
 }

@@ -21,7 +21,6 @@ public static class Play
 		UnityEngine.Random.InitState(seed);
 		Scenes.Register();
 		Host.LoadScene(scene);
-		Host.Step();
 	}
 
 	// The title screen, the start button pressed (the tutorial skipped unless asked for), and the run under
@@ -29,6 +28,7 @@ public static class Play
 	public static void Run(bool tutorial = false)
 	{
 		Load("stage1");
+		Host.Step();
 		Player.Press("startGame");
 		if (!tutorial) Player.Press("skipTutorial");
 		Until(() => Engine.inRun && Get<TLevel>(GameConstants.TXT_LEVEL).isFade, 30);
