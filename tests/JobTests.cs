@@ -224,4 +224,51 @@ public class JobTests
 		Assert.True(Play.Until(() => sector.GetComponent<SectorController>().goaway, 40));
 		Assert.True(Play.Until(() => sector == null, 10));
 	}
+
+	[Fact]
+	public void QBorgStompsTauntsIsWornDownBySwordAndBlowsUpEndingSectionOne()
+	{
+		Play.Load("stage1");
+		Host.Step();
+		Player.Press("startGameFromBoss");
+		Player.Press("skipTutorial");
+		QBorgController qborg = Play.Get<QBorgController>(GameConstants.OBJ_QBORG);
+		Assert.True(Play.Until(() => qborg.activateBoss, 15));
+		Assert.Equal(10, Play.Engine.level);
+		Assert.True(Play.Until(() => Play.Clones(GameConstants.OBJ_QBORG_WALL_ATTACK).Length > 0, 30));
+		// The player keeps out of the waves' way until the boss taunts, then takes a sword.
+		Assert.True(Play.Until(() =>
+		{
+			foreach (GameObject wall in Play.Clones(GameConstants.OBJ_QBORG_WALL_ATTACK)) Object.Destroy(wall);
+			return qborg.animationState == GameConstants.QBORG_STATE_TOUNT;
+		}, 40));
+		Play.Spawn(GameConstants.OBJ_SABER_POWER_UP, 3).GetComponent<swordPowerUp>().ID = 1;
+		long score = Play.Score;
+		Assert.True(Play.Until(() => qborg.animationState == GameConstants.QBORG_STATE_HIT, 10));
+		Assert.True(Play.Score >= score + GameConstants.POINT_FOR_ENEMY_QBORG);
+		Assert.True(Play.Get<Image>(GameConstants.OBJ_ENERGY_SWORD).fillAmount < 1);
+		// Worn down to nothing in its second energy state, it sets off the mega flash.
+		qborg.stateEnergyBoss = 1;
+		typeof(QBorgController).GetField("qborgEnergyStepAttack", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(qborg, 0f);
+		Assert.True(Play.Until(() => Play.Get<TMegaFlash>(GameConstants.OBJ_IMG_FLASH).isFullFlash, 15));
+		Host.Step();
+		Assert.True(Play.Sounding(Play.Get<SoundEffectEngine>(GameConstants.OBJ_SOUNDENGINE).sounds[GameConstants.SOUND_BOSS_EXP]));
+		Assert.True(Play.Until(() => Play.Engine.isEndSection, 15));
+		Assert.True(Play.Get<ArchiviementControl>(GameConstants.OBJ_PANEL_ARCHIVIEMENT).session1Complete);
+		Assert.True(Play.Until(() => Play.Text(GameConstants.OBJ_IMG_ENDING) == "Section Complete", 20));
+	}
+
+	[Fact]
+	public void EndingShowsTheCreditsWithTheEndMusicAndTheTitleButtonLast()
+	{
+		Play.Run();
+		Play.Engine.isEndSection = true;
+		Play.Dot.animationState = GameConstants.DOT_STATE_STOPMOTO_TOBECONTINUE;
+		Assert.True(Play.Until(() => Play.Text(GameConstants.OBJ_IMG_ENDING) == "To be Continued...", 5));
+		MusicTracker tracker = Play.Get<MusicTracker>(GameConstants.OBJ_MUSIC_TRACK);
+		Assert.Equal(tracker.audioClip[GameConstants.MUSIC_END], Play.Get<AudioSource>(GameConstants.OBJ_MUSIC_TRACK).clip);
+		Assert.True(Play.Until(() => Play.Text(GameConstants.OBJ_IMG_ENDING) == "Code: Jordan Vale", 25));
+		Assert.Equal("ending2", Play.Get<Image>(GameConstants.OBJ_IMG_ENDING).sprite.name);
+		Assert.True(Play.Until(() => Play.Get<Image>(GameConstants.OBJ_BTN_GO_TO_TITLE).fillAmount == 1, 70));
+	}
 }

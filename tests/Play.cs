@@ -41,6 +41,10 @@ public static class Play
 	public static string Text(string name) => GameObject.Find(name).GetComponentInChildren<Text>().text;
 	public static long Score => Get<TFullScore>(GameConstants.OBJ_FULL_SCORE).fullPoint;
 
+	// Whether a sound effect clone is playing that clip.
+	public static bool Sounding(AudioClip clip) =>
+		Clones(GameConstants.OBJ_SOUNDENGINE).Any(o => o.GetComponent<AudioSource>().isPlaying && o.GetComponent<AudioSource>().clip == clip);
+
 	public static GameObject[] Clones(string name) => Host.Objects.Where(o => o.name == name + "(Clone)").ToArray();
 
 	// Runs frames until the condition holds, at most the given game time; true if it held.
