@@ -315,7 +315,8 @@ namespace Example
 		// The bosses and the scenery of the late levels.
 		static void Bosses(Transform r, int section)
 		{
-			GameObject pyramid = Obj(GameConstants.OBJ_BOSS_PYRAMID, r, 0, 0, -3000);
+			// Section 2 begins inside the pyramid where section 1 ended.
+			GameObject pyramid = Obj(GameConstants.OBJ_BOSS_PYRAMID, r, 0, 0, section == 2 ? 210 : -3000);
 			pyramid.AddComponent<PyramidController>();
 			GameObject qborg = Box(Obj(GameConstants.OBJ_QBORG, r, 0, 0, -600, GameConstants.TAG_QBORG), 4, 6, 3);
 			Anim(qborg);

@@ -271,4 +271,58 @@ public class JobTests
 		Assert.Equal("ending2", Play.Get<Image>(GameConstants.OBJ_IMG_ENDING).sprite.name);
 		Assert.True(Play.Until(() => Play.Get<Image>(GameConstants.OBJ_BTN_GO_TO_TITLE).fillAmount == 1, 70));
 	}
+
+	[Fact]
+	public void SectionTwoIsSavedStartsByItselfAndSectionOneCanBeReplayed()
+	{
+		Play.Load("stage1");
+		Host.Step();
+		Player.Press("loadPreviousLevels");
+		Player.Press("startSection2");
+		Assert.True(Play.Until(() => Host.sceneName == "stageS2", 5));
+		var save = new SaveAndLoadStatusController { trofeiStatus = new bool[6] };
+		save.readDataInfo();
+		Assert.Equal(2, save.session);
+		Assert.Equal(2, Play.Engine.gameSection);
+		Assert.True(Play.Until(() => Play.Engine.startGame, 10));
+		Assert.True(Play.Until(() => Play.Engine.level == 12, 20));
+		Player.Press("loadPreviousLevels");
+		Player.Press("replaySession1");
+		Assert.True(Play.Until(() => Host.sceneName == "stage1", 5));
+		Assert.Equal(1, Play.Engine.gameSection);
+	}
+
+	[Fact]
+	public void MotoCannonsFireAtARWBotAndDestroyIt()
+	{
+		Play.Load("stageS2");
+		Host.Step();
+		Player.Press("startGame");
+		Assert.True(Play.Until(() => Play.Dot.dotWithMoto, 40));
+		Assert.True(Play.Until(() => Play.Engine.level == 12 && Play.Get<TLevel>(GameConstants.TXT_LEVEL).isFade, 20));
+		GameObject moto = GameObject.Find(GameConstants.OBJ_DOT_MOTO);
+		Assert.True(moto.transform.localScale.x >= GameConstants.DOT_MOTO_SCALE_X);
+		Assert.True(Play.Sounding(Play.Get<SoundEffectEngine>(GameConstants.OBJ_SOUNDENGINE).sounds[GameConstants.SOUND_MOTO_MOTOR]));
+		Play.Spawn(GameConstants.OBJ_CANNON_MOTO_POWER_UP, 5).GetComponent<CannonMotoPowerUp>().ID = 1;
+		Assert.True(Play.Until(() => moto.GetComponent<DotMoto>().activateCannon, 5));
+		Host.Run(1);
+		Assert.Equal(GameConstants.DOT_CANNON_SCALE_X_Y_Z, GameObject.Find(GameConstants.OBJ_DOTO_MOTO_CANNON_LEFT).transform.localScale.x, 1);
+		Assert.Equal(1f, Play.Get<Image>(GameConstants.OBJ_CANNON_ENERGY).fillAmount);
+		GameObject rwbot = Play.Spawn(GameConstants.OBJ_RWBOT, 40);
+		rwbot.GetComponent<RWbot>().ID = 1;
+		long score = Play.Score;
+		// The player keeps the bot in the line of fire, a finger held down between lane changes.
+		Assert.True(Play.Until(() =>
+		{
+			float dx = rwbot != null ? rwbot.transform.position.x - Play.Dot.transform.position.x : 0;
+			if (dx > 1.5f && !Play.Dot.isMovementLeft) Player.Swipe("left");
+			if (dx < -1.5f && !Play.Dot.isMovementRight) Player.Swipe("right");
+			Input.fingerDown = true;
+			return Play.Get<ArchiviementControl>(GameConstants.OBJ_PANEL_ARCHIVIEMENT).enemyRWBotDestroyed == 1;
+		}, 20));
+		Assert.NotEmpty(Play.Clones(GameConstants.OBJ_BULLET_CANNON_MOTO));
+		Input.fingerDown = false;
+		Assert.True(Play.Score >= score + GameConstants.POINT_FOR_ENEMY_TYPE2);
+		Assert.True(Play.Get<Image>(GameConstants.OBJ_CANNON_ENERGY).fillAmount < 1);
+	}
 }
