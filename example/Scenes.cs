@@ -12,6 +12,9 @@ namespace Example
 	{
 		public const string First = "disclaimer";
 		public const float StageZ = -300;
+		// The track lies this far along Z: the first-person rifle aims at the screen point taken at the
+		// camera's Z as depth (DotController.aimCannonDOT).
+		public const float TrackZ = 100;
 
 		// The buttons of the scene, by the public method they are wired to.
 		public static readonly Dictionary<string, Button> buttons = new Dictionary<string, Button>();
@@ -212,7 +215,8 @@ namespace Example
 			GameObject riffle = Obj(GameConstants.OBJ_DOT_MOTO_RIFFLE_FISTPERSON, dot.transform, 0, 1.5f, -0.5f);
 			riffle.transform.localScale = Vector3.zero;
 			riffle.AddComponent<RiffleFirstPersonCannon>();
-			Obj("riffleCalce", riffle.transform, 0, 0, 0.5f);
+			// The first-person camera's place, at the rifle on the hero (not turning with the rifle's aim).
+			Obj("riffleCalce", dot.transform, 0, 1.5f, -0.5f);
 			Obj(GameConstants.OBJ_MARKER_BYTEN_ENEMY, dot.transform, 0, 2, -25);
 
 			// The camera, the stage and the track.
@@ -256,6 +260,7 @@ namespace Example
 			Templates(r);
 			Bosses(r, section);
 			Interface(r);
+			root.transform.position = new Vector3(0, 0, TrackZ);
 			root.AddComponent<TGame>();
 		}
 

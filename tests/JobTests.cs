@@ -8,6 +8,8 @@ using Xunit;
 
 public class JobTests
 {
+	static float Along(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
+
 	[Fact]
 	public void LoadingScreenFadesInAndLoadsTheFirstStage()
 	{
@@ -324,5 +326,47 @@ public class JobTests
 		Input.fingerDown = false;
 		Assert.True(Play.Score >= score + GameConstants.POINT_FOR_ENEMY_TYPE2);
 		Assert.True(Play.Get<Image>(GameConstants.OBJ_CANNON_ENERGY).fillAmount < 1);
+	}
+
+	[Fact]
+	public void FirstPersonStageAimsTheRifleWhereTheFingerIsAndFalchionsDropOrbs()
+	{
+		Play.Load("stageS2");
+		Host.Step();
+		Player.Press("startGame");
+		Assert.True(Play.Until(() => Play.Dot.dotWithMoto && Play.Engine.level == 12 && Play.Get<TLevel>(GameConstants.TXT_LEVEL).isFade, 60));
+		// The shooter level, as level 15 leaves the run: straight obstacles and the track cleared.
+		Play.Engine.level = 15;
+		Play.Engine.loadObstacleType = 0;
+		Play.Engine.destroyAllObstacles();
+		Assert.True(Play.Until(() => Play.Engine.isStageShooter, 10));
+		Assert.Equal("riffleCalce", CameraController.instance.target.name);
+		GameObject riffle = GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLE_FISTPERSON);
+		Assert.True(Play.Until(() => riffle.GetComponent<RiffleFirstPersonCannon>().inShoot && CameraController.instance.distance == 0, 20));
+		Host.Run(3);
+		Player.Execute("aim 400 360");
+		Player.Execute("hold 0.3");
+		Vector3 left = riffle.transform.forward;
+		Assert.NotEmpty(Play.Clones(GameConstants.OBJ_BULLET_CANNON_MOTO));
+		Player.Execute("aim 880 360");
+		Player.Execute("hold 0.3");
+		Assert.True(Vector3.Distance(left, riffle.transform.forward) > 0.3f);
+		// The player moves the finger until the rifle's shots go at a falchion, and holds it there.
+		Assert.True(Play.Until(() => Play.Clones(GameConstants.OBJ_FALCHION).Length > 0, 10));
+		GameObject falchion = Play.Clones(GameConstants.OBJ_FALCHION)[0];
+		Input.fingerDown = true;
+		Assert.True(Play.Until(() =>
+		{
+			Vector3 r = riffle.transform.eulerAngles;
+			Vector3 shot = Quaternion.Euler(r.x, r.y - 90, r.z) * Vector3.forward;
+			Vector3 miss = (falchion.transform.position - riffle.transform.position) / Vector3.Distance(falchion.transform.position, riffle.transform.position) - shot;
+			Transform view = Camera.main.transform;
+			float x = Input.mousePosition.x + 300 * Along(miss, view.rotation * new Vector3(1, 0, 0));
+			float y = Input.mousePosition.y + 300 * Along(miss, view.rotation * Vector3.up);
+			Input.mousePosition = new Vector3(System.Math.Clamp(x, 330, 950), System.Math.Clamp(y, 10, 710), 0);
+			return Play.Clones(GameConstants.OBJ_ORB).Length > 0;
+		}, 30));
+		Input.fingerDown = false;
+		Assert.True(Play.Clones(GameConstants.OBJ_ORB)[0].GetComponent<OrbController>().isShooterMode);
 	}
 }

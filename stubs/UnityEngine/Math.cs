@@ -133,9 +133,10 @@ namespace UnityEngine
 			return a;
 		}
 
+		// As in Unity, a view vector shorter than 1e-5 counts as zero and gives no rotation.
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
 		{
-			if (forward.magnitude < 1e-6f)
+			if (forward.magnitude <= 1e-5f)
 			{
 				return identity;
 			}
