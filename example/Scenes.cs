@@ -341,9 +341,9 @@ namespace Example
 			Obj(GameConstants.OBJ_CANNON_KBORG_SX, kborg.transform, 1.5f, 3, 2000);
 			Obj(GameConstants.OBJ_CANNON_MOUNTH, kborg.transform, 0, 4, 2000);
 			Obj("markerKBorgHead", kborg.transform, 0, 5, 2000);
-			Box(Obj("kborgLegDx", kborg.transform, -1.5f, 1, 2000), 1, 2, 1).AddComponent<KBorgLegDx>().materials = Mats("kborgLegDx", 2);
-			Box(Obj("kborgLegSx", kborg.transform, 1.5f, 1, 2000), 1, 2, 1).AddComponent<KBorgLegSx>().materials = Mats("kborgLegSx", 2);
-			Box(Obj("kborgWheel", kborg.transform, 0, 1, 2001), 3, 2, 1).AddComponent<KBorgWheel>().materials = Mats("kborgWheel", 1);
+			Box(Obj("kborgLegDx", kborg.transform, -1.5f, -1, 2000), 1, 2, 1).AddComponent<KBorgLegDx>().materials = Mats("kborgLegDx", 2);
+			Box(Obj("kborgLegSx", kborg.transform, 1.5f, -1, 2000), 1, 2, 1).AddComponent<KBorgLegSx>().materials = Mats("kborgLegSx", 2);
+			Box(Obj("kborgWheel", kborg.transform, 0, -1, 2000), 3, 2, 1).AddComponent<KBorgWheel>().materials = Mats("kborgWheel", 1);
 			Obj(GameConstants.OBJ_KBORG_LANDING1, r, 0, 2, -150);
 			Obj(GameConstants.OBJ_KBORG_LANDING2, r, 0, 2, -80);
 

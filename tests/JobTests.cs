@@ -369,4 +369,36 @@ public class JobTests
 		Input.fingerDown = false;
 		Assert.True(Play.Clones(GameConstants.OBJ_ORB)[0].GetComponent<OrbController>().isShooterMode);
 	}
+
+	[Fact]
+	public void KBorgIsDodgedItsWheelShotAndItsDefeatEndsSectionTwo()
+	{
+		Play.Load("stageS2");
+		Host.Step();
+		Player.Press("startGameFromBoss2");
+		Player.Press("skipTutorial");
+		KBorgController kborg = Play.Get<KBorgController>(GameConstants.OBJ_KBORG);
+		Transform dot = Play.Dot.transform;
+		Assert.True(Play.Until(() => Play.Engine.level == 18 && Play.Dot.dotWithMoto && kborg.transform.position.z < dot.position.z + 30, 90));
+		// It comes down the hero's lane from behind: a lane aside, then back behind it to shoot the wheel.
+		Player.Swipe("left");
+		Assert.True(Play.Until(() => kborg.transform.position.z < dot.position.z - 40, 20));
+		Assert.False(Play.Engine.isHIT);
+		// The camera now looks from the other side: the same lane back is a swipe the other way.
+		Player.Swipe(CameraController.instance.distance < 0 ? "left" : "right");
+		Assert.True(Play.Until(() => GameObject.Find(GameConstants.OBJ_DOT_MOTO).GetComponent<DotMoto>().activateCannon, 10));
+		Host.Run(2);
+		Input.fingerDown = true;
+		Assert.True(Play.Until(() => kborg.energyKborgWheel <= 0, 20));
+		Input.fingerDown = false;
+		Assert.True(Play.Until(() => kborg.stepKborgRetryWheel == 2, 15));
+		// Both legs destroyed, its last step sets off the mega flash.
+		kborg.bossStep = 4;
+		Play.Get<TMegaFlash>(GameConstants.OBJ_IMG_FLASH).activateFlash = true;
+		Assert.True(Play.Until(() => kborg.bossStep == 5, 20));
+		Assert.True(Play.Engine.isEndSection);
+		Host.Step();
+		Assert.True(Play.Get<ArchiviementControl>(GameConstants.OBJ_PANEL_ARCHIVIEMENT).session2Complete);
+		Assert.True(Play.Until(() => Play.Text(GameConstants.OBJ_IMG_ENDING) == "To be Continued...", 15));
+	}
 }

@@ -294,8 +294,9 @@ namespace UnityEngine
 			public Vector3 min, max;
 		}
 
-		// Boxes: the collider's size times the object's scale (rotation ignored). A box with no extent on
-		// an axis (an object scaled to 0, hidden) touches nothing.
+		// Boxes: the collider's size times the object's scale, turned with the object and taken as the
+		// box around it, as Unity's bounds are. A box with no extent on an axis (an object scaled to 0,
+		// hidden) touches nothing.
 		static void Triggers()
 		{
 			var boxes = new List<Box>();
@@ -305,10 +306,11 @@ namespace UnityEngine
 				Collider c = go.GetComponent<Collider>();
 				if (c == null || !c.enabled) continue;
 				Vector3 scale = go.transform.lossyScale;
-				Vector3 half = Vector3.Scale(c.size, scale) / 2;
-				half = new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z));
-				if (half.x == 0 || half.y == 0 || half.z == 0) continue;
-				Vector3 center = go.transform.position + Vector3.Scale(c.center, scale);
+				Vector3 size = Vector3.Scale(c.size, scale);
+				if (size.x == 0 || size.y == 0 || size.z == 0) continue;
+				Quaternion r = go.transform.rotation;
+				Vector3 half = (Abs(r * new Vector3(size.x, 0, 0)) + Abs(r * new Vector3(0, size.y, 0)) + Abs(r * new Vector3(0, 0, size.z))) / 2;
+				Vector3 center = go.transform.position + r * Vector3.Scale(c.center, scale);
 				boxes.Add(new Box { go = go, collider = c, min = center - half, max = center + half });
 			}
 			boxes.Sort((a, b) => a.min.z.CompareTo(b.min.z));
@@ -336,6 +338,8 @@ namespace UnityEngine
 			}
 			touching = now;
 		}
+
+		static Vector3 Abs(Vector3 v) => new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z));
 
 		static void Touch(GameObject a, GameObject b, string message)
 		{
