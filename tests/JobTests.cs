@@ -20,6 +20,8 @@ public class JobTests
 		Assert.NotEqual(turn, GameObject.Find("dotLoader").transform.eulerAngles.y);
 		Assert.True(GameObject.Find("dotLoader").GetComponent<Animation>().IsPlaying(GameConstants.DOT_SLEEP));
 		Assert.True(Play.Until(() => Host.sceneName == "stage1", 40));
+		Assert.NotNull(GameObject.Find(GameConstants.OBJ_SECTIONS));
+		Assert.Null(GameObject.Find("dotLoader"));
 		Assert.Empty(Host.errors);
 	}
 
@@ -98,8 +100,8 @@ public class JobTests
 	public void AnObstacleHitEndsInGameOverAndRetryStandsTheDotUp()
 	{
 		Play.Run();
-		Play.Spawn("obstacle1", 10).GetComponent<ObstacleController>().setID(1);
-		Assert.True(Play.Until(() => Play.Engine.showGameOver, 10));
+		Play.Crash();
+		Assert.True(Play.Engine.showGameOver);
 		Assert.Equal(GameConstants.DOT_STATE_IMPACT_FRONT, Play.Dot.animationState);
 		Assert.Equal(1f, Play.Get<Text>(GameConstants.OBJ_TXTGAMEOVER).color.a, 1);
 		Host.Run(1);
@@ -400,5 +402,121 @@ public class JobTests
 		Host.Step();
 		Assert.True(Play.Get<ArchiviementControl>(GameConstants.OBJ_PANEL_ARCHIVIEMENT).session2Complete);
 		Assert.True(Play.Until(() => Play.Text(GameConstants.OBJ_IMG_ENDING) == "To be Continued...", 15));
+	}
+
+	[Fact]
+	public void PauseStopsTheEngineUntilResumed()
+	{
+		Play.Run();
+		Player.Press("showPause");
+		Assert.True(Play.Engine.isPauseGame);
+		Assert.Equal(1f, GameObject.Find(GameConstants.OBJ_PAUSE_SCREEN).transform.localScale.x);
+		long score = Play.Score;
+		Host.Run(2);
+		Assert.Equal(score, Play.Score);
+		Player.Press("resumeGame");
+		Assert.False(Play.Engine.isPauseGame);
+		Assert.Equal(0f, GameObject.Find(GameConstants.OBJ_PAUSE_SCREEN).transform.localScale.x);
+		Host.Run(1);
+		Assert.True(Play.Score > score);
+	}
+
+	[Fact]
+	public void QualityButtonsSetTheLevelAndExitQuits()
+	{
+		Play.Load("stage1");
+		Host.Step();
+		Player.Press("setQualityLow");
+		Assert.Equal(0, QualitySettings.GetQualityLevel());
+		Player.Press("setQualityMedium");
+		Assert.Equal(1, QualitySettings.GetQualityLevel());
+		Player.Press("setQualityHight");
+		Assert.Equal(2, QualitySettings.GetQualityLevel());
+		Player.Press("exitGame");
+		Assert.True(Application.isQuitting);
+	}
+
+	[Fact]
+	public void ATrophyWonPopsUpOnceIsSavedAndShowsInThePanel()
+	{
+		Play.Run();
+		GameObject panel = GameObject.Find(GameConstants.OBJ_PANEL_ARCHIVIEMENT);
+		Player.Press("showArchiviementPanel");
+		Assert.Equal(1f, panel.transform.localScale.x);
+		Player.Press("showArchiviementPanel");
+		Assert.Equal(0f, panel.transform.localScale.x);
+		panel.GetComponent<ArchiviementControl>().enemyDestroyed = 20;
+		Host.Run(0.1f);
+		Assert.Equal("Trophy: 20 enemies destroyed", Play.Text(GameConstants.OBJ_ARCHIVIEMENT_POPUP));
+		Assert.Equal(1f, GameObject.Find(GameConstants.OBJ_ARCHIVIEMENT_POPUP).transform.localScale.x);
+		var save = new SaveAndLoadStatusController { trofeiStatus = new bool[6] };
+		save.readDataInfo();
+		Assert.True(save.trofeiStatus[1]);
+		Play.Load("stage1", keepSave: true);
+		Host.Run(1);
+		panel = GameObject.Find(GameConstants.OBJ_PANEL_ARCHIVIEMENT);
+		panel.GetComponent<ArchiviementControl>().enemyDestroyed = 20;
+		Host.Run(0.1f);
+		Assert.Equal(1f, panel.GetComponentsInChildren<Image>()[2].color.a);
+		Assert.Equal(0f, GameObject.Find(GameConstants.OBJ_ARCHIVIEMENT_POPUP).transform.localScale.x);
+	}
+
+	[Fact]
+	public void WithNoRetriesLeftARewardedVideoGivesNewLives()
+	{
+		Play.Run();
+		ArchiviementControl trophies = Play.Get<ArchiviementControl>(GameConstants.OBJ_PANEL_ARCHIVIEMENT);
+		trophies.numberLives = 0;
+		Play.Crash();
+		Assert.Equal(0f, GameObject.Find(GameConstants.OBJ_BTNRETRY).transform.localScale.x);
+		Assert.Equal(1f, GameObject.Find(GameConstants.BTN_VIDEOREWARD).transform.localScale.x);
+		Player.Press("retryGame");
+		Assert.True(Play.Engine.showGameOver);
+		Player.Press("showVideoReward");
+		Assert.Equal("New lives!", Play.Text(GameConstants.OBJ_ARCHIVIEMENT_POPUP));
+		Assert.Equal(4, trophies.numberLives);
+		Assert.Equal(1f, GameObject.Find(GameConstants.OBJ_BTNRETRY).transform.localScale.x);
+		Assert.Equal(0f, GameObject.Find(GameConstants.BTN_VIDEOREWARD).transform.localScale.x);
+		Player.Press("retryGame");
+		Assert.False(Play.Engine.showGameOver);
+		// The video is used up: the next one is not ready, says so and loads again.
+		Assert.True(Play.Until(() => !Play.Engine.isHIT, 10));
+		trophies.numberLives = 0;
+		Play.Crash();
+		Player.Press("showVideoReward");
+		Assert.Equal("LoadFail", Play.Text(GameConstants.OBJ_ARCHIVIEMENT_POPUP));
+		Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
+	}
+
+	[Fact]
+	public void DebugStartsBeginAtTheirLevelsAndStages()
+	{
+		foreach (var (method, level, scene) in new[] { ("startGameFromLvl7", 7, "stage4"), ("startGameFromBoss", 9, "stage5"), ("startGameFromBoss2", 17, "stage8"), ("startGameFromLevel17", 16, "stage7") })
+		{
+			Play.Load("stage1");
+			Host.Step();
+			Player.Press(method);
+			Assert.Equal(level, Play.Engine.level);
+			Assert.Equal(scene, Host.sceneName);
+		}
+		Assert.True(Play.Engine.startFromSpecificatedLevel);
+	}
+
+	[Fact]
+	public void GoingToTheTitleSavesRecordScoreAndSectionAndTheTitleReadsThem()
+	{
+		Play.Run();
+		Host.Run(3);
+		Play.Crash();
+		long score = Play.Score;
+		Player.Press("goToTitle");
+		Assert.True(Play.Until(() => Host.sceneName == "stage1", 5));
+		var save = new SaveAndLoadStatusController { trofeiStatus = new bool[6] };
+		save.readDataInfo();
+		Assert.Equal(score, (long)save.lastRecord);
+		Assert.Equal(score, (long)save.lastScore);
+		Assert.Equal(0, save.session);
+		Host.Step();
+		Assert.Equal("Record: " + score, Play.Text(GameConstants.TXT_RECORD));
 	}
 }

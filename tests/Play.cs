@@ -12,13 +12,17 @@ public static class Play
 {
 	public static string SaveFolder;
 
-	public static void Load(string scene, int seed = 1)
+	// A fresh save folder unless the last one is kept, as for a game started again on the same phone.
+	public static void Load(string scene, bool keepSave = false)
 	{
-		SaveFolder = Path.Combine(Path.GetTempPath(), "runner-tests", Guid.NewGuid().ToString("N"));
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", SaveFolder);
+		if (!keepSave)
+		{
+			SaveFolder = Path.Combine(Path.GetTempPath(), "runner-tests", Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("GAME_DATA_PATH", SaveFolder);
+		}
 		Host.Reset();
 		GameConstants.MAX_SPEED_RUN = -1.2f;
-		UnityEngine.Random.InitState(seed);
+		UnityEngine.Random.InitState(1);
 		Scenes.Register();
 		Host.LoadScene(scene);
 	}
@@ -44,6 +48,14 @@ public static class Play
 	// Whether a sound effect clone is playing that clip.
 	public static bool Sounding(AudioClip clip) =>
 		Clones(GameConstants.OBJ_SOUNDENGINE).Any(o => o.GetComponent<AudioSource>().isPlaying && o.GetComponent<AudioSource>().clip == clip);
+
+	// Runs until the dot is hit and the game over shows.
+	public static void Crash()
+	{
+		Spawn("obstacle1", 10).GetComponent<ObstacleController>().setID(1);
+		Until(() => Engine.showGameOver, 10);
+		Host.Step();
+	}
 
 	public static GameObject[] Clones(string name) => Host.Objects.Where(o => o.name == name + "(Clone)").ToArray();
 
