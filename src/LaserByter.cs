@@ -1,61 +1,18 @@
 /*
- * The byter's beam, one short shot per frame (also the QBorg's megaray). A clone (isShoot) flies
- * along its own forward and removes itself after lifeTime seconds, since its shooters never
- * destroy it; hitting the dot costs a little energy unless the shield takes it or the sword turns
- * it away; hitting the floor leaves a floorExplosion. The template (isShoot false) stays still.
+ * The byter's beam, one short shot per frame (also the QBorg's megaray): a shot like the drone's
+ * (LaserEnemy) that costs a little energy, and removes itself after lifeTime seconds, since its
+ * shooters never destroy it.
  */
 using UnityEngine;
 
-public class LaserByter : MonoBehaviour {
+public class LaserByter : LaserEnemy {
 
-	public bool isShoot = false;
-
-	private float speed = 30f;
 	private float lifeTime = 4f;
 
 	void Start () {
+		energyLost = GameConstants.DECR_ENERGY_FROM_LASER_ENEMY_BEAM;
 		if (isShoot) {
 			Destroy(gameObject, lifeTime);
 		}
-	}
-
-	void Update () {
-		if (isShoot) {
-			transform.position += transform.forward * speed * Time.deltaTime;
-		}
-	}
-
-	void OnTriggerEnter(Collider other){
-		if (!isShoot)
-			return;
-
-		if (other.gameObject.tag == GameConstants.DOT_TAG) {
-			DotController dot = other.gameObject.GetComponent<DotController>();
-			if (dot.isSwordActive) {
-				speed = -speed;
-				GameObject.Find(GameConstants.OBJ_ENGINE).GetComponent<EngineController>().generateSoundEffect(GameConstants.SOUND_SWORD_SLICE,0.2f);
-			} else if (dot.isShieldActive) {
-				GameObject.Find(GameConstants.OBJ_SHIELD_ENERGY_COUNTER).GetComponent<EnergyShield>().setDecrementEnergyShield();
-				Destroy(gameObject);
-			} else {
-				GameObject.Find(GameConstants.IMG_ENERGY).GetComponent<TEnergyBar>().energyStatus(GameConstants.DECR_ENERGY_FROM_LASER_ENEMY_BEAM);
-				GameObject.Find(GameConstants.OBJ_ENGINE).GetComponent<EngineController>().generateSoundEffect(GameConstants.SOUND_LASER_IMPACT,0.3f);
-				Destroy(gameObject);
-			}
-		}
-
-		if (other.gameObject.tag == GameConstants.FLOOR_TAG) {
-			createFloorExplosion();
-			Destroy(gameObject);
-		}
-	}
-
-	private void createFloorExplosion(){
-		GameObject explosion;
-		Quaternion rot = Quaternion.Euler(0,0,0);
-
-		explosion = GameObject.Find(GameConstants.OBJ_EXPLOSION_LASER_DRONE);
-		explosion = Instantiate(explosion, transform.position, rot) as GameObject;
-		Destroy(explosion, 1f);
 	}
 }

@@ -1,7 +1,8 @@
 /*
- * The drone's laser shot. A clone (isShoot) flies along its own forward; hitting the dot costs
- * energy unless the shield takes it or the sword turns it away; hitting the floor leaves a
- * floorExplosion. The template in the scene (isShoot false) stays still.
+ * The drone's laser shot, and the base of the other enemies' shots. A clone (isShoot) flies along its
+ * own forward at speed units a second; hitting the dot costs energy unless the shield takes it or the
+ * sword turns it away; hitting the floor leaves a floorExplosion. The template in the scene (isShoot
+ * false) stays still.
  */
 using UnityEngine;
 
@@ -9,7 +10,10 @@ public class LaserEnemy : MonoBehaviour {
 
 	public bool isShoot = false;
 
-	private float speed = 30f;
+	public float speed = 30f;
+
+	protected float energyLost = GameConstants.DECR_ENERGY_FROM_LASER_ENEMY;
+	protected bool isFloorExplosion = true;
 
 	void Update () {
 		if (isShoot) {
@@ -30,13 +34,13 @@ public class LaserEnemy : MonoBehaviour {
 				GameObject.Find(GameConstants.OBJ_SHIELD_ENERGY_COUNTER).GetComponent<EnergyShield>().setDecrementEnergyShield();
 				Destroy(gameObject);
 			} else {
-				GameObject.Find(GameConstants.IMG_ENERGY).GetComponent<TEnergyBar>().energyStatus(GameConstants.DECR_ENERGY_FROM_LASER_ENEMY);
+				GameObject.Find(GameConstants.IMG_ENERGY).GetComponent<TEnergyBar>().energyStatus(energyLost);
 				GameObject.Find(GameConstants.OBJ_ENGINE).GetComponent<EngineController>().generateSoundEffect(GameConstants.SOUND_LASER_IMPACT,0.3f);
 				Destroy(gameObject);
 			}
 		}
 
-		if (other.gameObject.tag == GameConstants.FLOOR_TAG) {
+		if (other.gameObject.tag == GameConstants.FLOOR_TAG && isFloorExplosion) {
 			createFloorExplosion();
 			Destroy(gameObject);
 		}

@@ -1,53 +1,7 @@
 /*
- * The falchion's laser shot. A clone (isShoot) flies along its own forward; hitting the dot costs
- * energy unless the shield takes it or the sword turns it away; hitting the floor leaves a
- * floorExplosion. The template in the scene (isShoot false) stays still.
+ * The falchion's laser shot: a shot like the drone's (LaserEnemy).
  */
 using UnityEngine;
 
-public class LaserFalchion : MonoBehaviour {
-
-	public bool isShoot = false;
-
-	private float speed = 30f;
-
-	void Update () {
-		if (isShoot) {
-			transform.position += transform.forward * speed * Time.deltaTime;
-		}
-	}
-
-	void OnTriggerEnter(Collider other){
-		if (!isShoot)
-			return;
-
-		if (other.gameObject.tag == GameConstants.DOT_TAG) {
-			DotController dot = other.gameObject.GetComponent<DotController>();
-			if (dot.isSwordActive) {
-				speed = -speed;
-				GameObject.Find(GameConstants.OBJ_ENGINE).GetComponent<EngineController>().generateSoundEffect(GameConstants.SOUND_SWORD_SLICE,0.2f);
-			} else if (dot.isShieldActive) {
-				GameObject.Find(GameConstants.OBJ_SHIELD_ENERGY_COUNTER).GetComponent<EnergyShield>().setDecrementEnergyShield();
-				Destroy(gameObject);
-			} else {
-				GameObject.Find(GameConstants.IMG_ENERGY).GetComponent<TEnergyBar>().energyStatus(GameConstants.DECR_ENERGY_FROM_LASER_ENEMY);
-				GameObject.Find(GameConstants.OBJ_ENGINE).GetComponent<EngineController>().generateSoundEffect(GameConstants.SOUND_LASER_IMPACT,0.3f);
-				Destroy(gameObject);
-			}
-		}
-
-		if (other.gameObject.tag == GameConstants.FLOOR_TAG) {
-			createFloorExplosion();
-			Destroy(gameObject);
-		}
-	}
-
-	private void createFloorExplosion(){
-		GameObject explosion;
-		Quaternion rot = Quaternion.Euler(0,0,0);
-
-		explosion = GameObject.Find(GameConstants.OBJ_EXPLOSION_LASER_DRONE);
-		explosion = Instantiate(explosion, transform.position, rot) as GameObject;
-		Destroy(explosion, 1f);
-	}
+public class LaserFalchion : LaserEnemy {
 }
