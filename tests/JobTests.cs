@@ -212,13 +212,7 @@ public class JobTests
 	[Fact]
 	public void DronesArriveHoverShootAndLeave()
 	{
-		Play.Load("stage1");
-		Play.Engine.level = 2;
-		Play.Engine.maxNumberObstacle = 1000;
-		Play.Engine.activateTutorial = false;
-		Host.Step();
-		Player.Press("startGame");
-		Player.Press("skipTutorial");
+		Play.RunAtLevel(2);
 		Assert.True(Play.Until(() => Play.Clones(GameConstants.OBJ_SECTOR).Length == 2, 40));
 		GameObject sector = Play.Clones(GameConstants.OBJ_SECTOR)[0];
 		Assert.True(Play.Until(() => Vector3.Distance(sector.transform.position, Play.Dot.transform.position) < 30, 20));

@@ -38,6 +38,18 @@ public static class Play
 		Until(() => Engine.inRun && Get<TLevel>(GameConstants.TXT_LEVEL).isFade, 30);
 	}
 
+	// A run started at a level, as the debug starts do, staying there however many obstacles pass.
+	public static void RunAtLevel(int level)
+	{
+		Load("stage1");
+		Engine.level = level;
+		Engine.maxNumberObstacle = 1000;
+		Engine.activateTutorial = false;
+		Host.Step();
+		Player.Press("startGame");
+		Player.Press("skipTutorial");
+	}
+
 	public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
 	public static EngineController Engine => Get<EngineController>(GameConstants.OBJ_ENGINE);
 	public static DotController Dot => Get<DotController>(GameConstants.OBJ_DOT);

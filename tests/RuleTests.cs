@@ -153,13 +153,7 @@ public class RuleTests
 	[Fact]
 	public void AWaveDestroyedLeavesAShieldAndAnOrbWhereItsLastEnemyWas()
 	{
-		Play.Load("stage1");
-		Play.Engine.level = 2;
-		Play.Engine.maxNumberObstacle = 1000;
-		Play.Engine.activateTutorial = false;
-		Host.Step();
-		Player.Press("startGame");
-		Player.Press("skipTutorial");
+		Play.RunAtLevel(2);
 		Assert.True(Play.Until(() => Play.Clones(GameConstants.OBJ_SECTOR).Length == 2, 40));
 		Play.Dot.isSpinnerActive = true;
 		foreach (GameObject sector in Play.Clones(GameConstants.OBJ_SECTOR))
