@@ -12,15 +12,7 @@ namespace GoogleMobileAds.Api
 
 	public class AdSize
 	{
-		public static readonly AdSize Banner = new AdSize(320, 50);
-		public int Width { get; }
-		public int Height { get; }
-
-		public AdSize(int width, int height)
-		{
-			Width = width;
-			Height = height;
-		}
+		public static readonly AdSize Banner = new AdSize();
 	}
 
 	public class AdRequest
@@ -49,17 +41,11 @@ namespace GoogleMobileAds.Api
 		public event EventHandler<EventArgs> OnAdClosed;
 		public event EventHandler<EventArgs> OnAdLeavingApplication;
 
-		public string AdUnitId { get; }
-		public AdSize Size { get; }
-		public AdPosition Position { get; }
 		public bool IsLoaded { get; private set; }
 		public bool IsShown { get; private set; }
 
 		public BannerView(string adUnitId, AdSize size, AdPosition position)
 		{
-			AdUnitId = adUnitId;
-			Size = size;
-			Position = position;
 		}
 
 		public void LoadAd(AdRequest request)

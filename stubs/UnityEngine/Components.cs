@@ -38,7 +38,6 @@ namespace UnityEngine
 		public Color GetColor(string property) => colors.TryGetValue(property, out Color c) ? c : Color.white;
 		public void EnableKeyword(string keyword) => keywords.Add(keyword);
 		public void DisableKeyword(string keyword) => keywords.Remove(keyword);
-		public bool IsKeywordEnabled(string keyword) => keywords.Contains(keyword);
 		public void SetTextureOffset(string property, Vector2 offset) => offsets[property] = offset;
 	}
 

@@ -22,7 +22,6 @@ namespace UnityEngine
 		static long serial;
 
 		public static string sceneName { get; private set; }
-		public static int frameCount { get; private set; }
 
 		// Exceptions thrown by the scripts: Unity logs them and goes on; so does the stand-in.
 		public static readonly List<Exception> errors = new List<Exception>();
@@ -45,7 +44,6 @@ namespace UnityEngine
 			errors.Clear();
 			pendingLoad = null;
 			sceneName = null;
-			frameCount = 0;
 			Time.time = 0;
 			Application.targetFrameRate = -1;
 			Application.Reset();
@@ -80,7 +78,6 @@ namespace UnityEngine
 		// triggers, the destroys that fall due, then a requested scene load.
 		public static void Step()
 		{
-			frameCount++;
 			Time.time += Time.deltaTime;
 			Input.BeginFrame();
 			RunStarts();

@@ -76,7 +76,6 @@ namespace UnityEngine
 
 		public static bool GetMouseButtonDown(int button) => button == 0 && down;
 		public static bool GetMouseButtonUp(int button) => button == 0 && up;
-		public static bool GetMouseButton(int button) => button == 0 && fingerDown;
 
 		internal static void BeginFrame()
 		{
