@@ -225,6 +225,8 @@ namespace Example
 			CameraController cameraController = camera.AddComponent<CameraController>();
 			cameraController.target = GameObject.Find("dotCameraPoint").transform;
 			cameraController.distance = -700;
+			// The camera circles the sleeping dot at the title; IntroController switches the follow on at the start.
+			cameraController.activateCameraFollow = false;
 			GameObject stageObj = Obj("stage1", r, 0, 0, StageZ);
 			Stage1 stage = stageObj.AddComponent<Stage1>();
 			stage.floor = new GameObject[2];
@@ -349,7 +351,8 @@ namespace Example
 
 			Obj(GameConstants.OBJ_TUNNEL, r, 0, 0, -600, GameConstants.TUNNEL_TAG).AddComponent<Tunnel>();
 			Box(Obj(GameConstants.OBJ_TUNNEL_KBORG, r, 0, 0, -20000, GameConstants.TUNNEL_KBORG_TAG), 12, 12, 200).AddComponent<TunnelKBorg>();
-			Box(Obj(GameConstants.OBJ_MOTOSTORE, r, 0, section == 2 ? 2 : -1000, -200, GameConstants.DOT_MOTOSTORE_TAG), 4, 4, 4).AddComponent<MotoStoreController>();
+			// The moto store spans the three lanes: after a crash it comes back behind the dot in any lane.
+			Box(Obj(GameConstants.OBJ_MOTOSTORE, r, 0, section == 2 ? 2 : -1000, -200, GameConstants.DOT_MOTOSTORE_TAG), 8, 4, 4).AddComponent<MotoStoreController>();
 			Obj(GameConstants.OBJ_TOWER_SFONDO, r, 0, -50, -2000).AddComponent<TowerBackground>();
 			Obj(GameConstants.OBJ_RCITY, r, 0, 0, -2500).AddComponent<RCity>();
 			Obj("scenarioL6", r, 30, 0, -400, GameConstants.SCENARIO_L6).AddComponent<Scenario>();
@@ -380,7 +383,8 @@ namespace Example
 			Label(GameConstants.TXT_VERSION, c, "");
 			Label(GameConstants.TXT_ENERGY_LABEL, c, "Energy");
 			Label(GameConstants.OBJ_FULL_SCORE, c, "Score 0").gameObject.AddComponent<TFullScore>();
-			Label(GameConstants.OBJ_TXTGAMEOVER, c, "Game Over").gameObject.AddComponent<TGameOver>();
+			// "Game Over", retry and title show only at a game over (and the title button at the end of the credits).
+			Label(GameConstants.OBJ_TXTGAMEOVER, c, "Game Over").gameObject.AddComponent<TGameOver>().isFade = true;
 			Label(GameConstants.TXT_LEVEL, c, "").gameObject.AddComponent<TLevel>();
 			UI(GameConstants.IMG_ENERGY, c, typeof(RectTransform), typeof(Image), typeof(TEnergyBar));
 			UI(GameConstants.OBJ_IMG_SHIELD_COUNTER, c, typeof(RectTransform), typeof(Image), typeof(EnergyDisc));
@@ -418,9 +422,9 @@ namespace Example
 			Button(GameConstants.BTN_TAP_START_HERE, c, "Tap to start", "startGame", tap.startGame);
 			Button(GameConstants.BTN_SKIP_TUTORIAL, c, "Skip tutorial", "skipTutorial", tap.skipTutorial);
 			GameObject retry = Button(GameConstants.OBJ_BTNRETRY, c, "Retry", "retryGame", tap.retryGame);
-			retry.GetComponentInChildren<Text>().gameObject.AddComponent<TRetry>();
+			retry.GetComponentInChildren<Text>().gameObject.AddComponent<TRetry>().isFade = true;
 			GameObject title = Button(GameConstants.OBJ_BTN_GO_TO_TITLE, c, "Title", "goToTitle", tap.goToTitle);
-			title.GetComponentInChildren<Text>().gameObject.AddComponent<TgoTitle>();
+			title.GetComponentInChildren<Text>().gameObject.AddComponent<TgoTitle>().isFade = true;
 			Button(GameConstants.BTN_VIDEOREWARD, c, "Watch a video for new lives", "showVideoReward", tap.showVideoReward).transform.localScale = Vector3.zero;
 			Button("btnPause", c, "Pause", "showPause", tap.showPause);
 			Button("btnQualityLow", c, "Low", "setQualityLow", tap.setQualityLow);
