@@ -2,7 +2,8 @@
  * One obstacle on the track. A clone made by the stage (ID 1) runs toward the dot at the speed the
  * engine gives it and is removed 30 past the dot. The dot touching it is knocked down, unless it
  * jumps a jump obstacle, slides under a tackle obstacle, or its shield takes the blow (then the
- * obstacle blows up and the shield counter goes down). Tapping a jump obstacle makes the dot jump.
+ * obstacle blows up and the shield counter goes down). An obstacle that has knocked the dot down counts
+ * as passed and hits it no more. Tapping a jump obstacle makes the dot jump.
  */
 using UnityEngine;
 
@@ -17,7 +18,7 @@ public class ObstacleController : MonoBehaviour {
 
 	public float speed;
 
-	//Set by the engine once the obstacle is behind the dot and scored
+	//Set by the engine once the obstacle is behind the dot and scored, or here once it has knocked the dot down
 	public bool isPassed;
 
 	void Update () {
@@ -42,7 +43,7 @@ public class ObstacleController : MonoBehaviour {
 			EngineController engineScript = GameObject.Find (GameConstants.OBJ_ENGINE).GetComponent<EngineController> ();
 			DotController dot = other.gameObject.GetComponent<DotController> ();
 
-			if (engineScript.isHIT)
+			if (engineScript.isHIT || isPassed)
 				return;
 			if (isObstacleJump && dot.animationState == GameConstants.DOT_STATE_JUMP_MIDDLE)
 				return;
@@ -55,6 +56,7 @@ public class ObstacleController : MonoBehaviour {
 				return;
 			}
 
+			isPassed = true;
 			engineScript.speedRun = 0;
 			engineScript.isHIT = true;
 			GameObject.Find (GameConstants.OBJ_TXTGAMEOVER).GetComponent<TGameOver> ().isFade = false;

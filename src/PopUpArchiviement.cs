@@ -1,7 +1,8 @@
 /*
  * The trophy pop-up, on imgPopUpArchiviement. It shows a message in its child Text for a few seconds,
- * then hides; a warning shows in red.
+ * then hides; a warning shows in red. A message that comes while another shows waits its turn.
  */
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -14,6 +15,7 @@ public class PopUpArchiviement : MonoBehaviour {
 	private bool showPopUp;
 	private float timeShowPopUp;
 	private float timeMaxShowPopUp = 4;
+	private Queue<KeyValuePair<string,bool>> waitingMessages = new Queue<KeyValuePair<string,bool>>();
 
 	void Start () 
 	{
@@ -41,6 +43,11 @@ public class PopUpArchiviement : MonoBehaviour {
 				showPopUp = false;
 				timeShowPopUp = 0;
 				transform.localScale = new Vector3(0,0,0);
+				if(waitingMessages.Count > 0)
+				{
+					KeyValuePair<string,bool> next = waitingMessages.Dequeue();
+					showMessage(next.Key, next.Value);
+				}
 			}
 			else
 			{
@@ -61,6 +68,11 @@ public class PopUpArchiviement : MonoBehaviour {
 	
 	private void showMessage(string msg, bool warning)
 	{
+		if(showPopUp)
+		{
+			waitingMessages.Enqueue(new KeyValuePair<string,bool>(msg, warning));
+			return;
+		}
 		message = msg;
 		isWarning = warning;
 		timeShowPopUp = 0;

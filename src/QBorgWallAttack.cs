@@ -2,7 +2,8 @@
  * The QBorg boss's stomp wave. A clone made by the boss (ID 1) plays its start clip, then its loop,
  * and runs along the track to the dot at QBORG_WALL_ATTACK_SPEED units a second; it is removed 30
  * past the dot. The dot touching it is knocked down, unless it is a jump wall (jumpwall) and the
- * dot is jumping, or the shield takes it (the wave blows up, the shield counter goes down).
+ * dot is jumping, or the shield takes it (the wave blows up, the shield counter goes down). A wave that
+ * has knocked the dot down hits it no more.
  * Tapping a jump wall while running makes the dot jump, as on a jump obstacle.
  */
 using UnityEngine;
@@ -16,6 +17,7 @@ public class QBorgWallAttack : MonoBehaviour {
 
 	private Animation wallAnim;
 	private bool isStartAttack;
+	private bool isHitDot;
 
 	void Start () {
 		wallAnim = GetComponent<Animation> ();
@@ -49,7 +51,7 @@ public class QBorgWallAttack : MonoBehaviour {
 			EngineController engineScript = GameObject.Find (GameConstants.OBJ_ENGINE).GetComponent<EngineController> ();
 			DotController dot = other.gameObject.GetComponent<DotController> ();
 
-			if (engineScript.isHIT)
+			if (engineScript.isHIT || isHitDot)
 				return;
 			if (jumpwall && dot.animationState == GameConstants.DOT_STATE_JUMP_MIDDLE)
 				return;
@@ -60,6 +62,7 @@ public class QBorgWallAttack : MonoBehaviour {
 				return;
 			}
 
+			isHitDot = true;
 			engineScript.speedRun = 0;
 			engineScript.isHIT = true;
 			GameObject.Find (GameConstants.OBJ_TXTGAMEOVER).GetComponent<TGameOver> ().isFade = false;

@@ -1,6 +1,7 @@
 /*
- * The pause screen, on imgPauseScreen. It shows while activatePauseScreen is set (TapController.showPause)
- * and hides otherwise; resuming hides it and lets the engine run again.
+ * The pause screen, on imgPauseScreen. It shows while activatePauseScreen is set (TapController.showPause),
+ * with game time stopped (Time.timeScale 0), and hides otherwise; resuming hides it and lets time and the
+ * engine run again.
  */
 using UnityEngine;
 
@@ -21,6 +22,7 @@ public class TPause : MonoBehaviour {
 		if(activatePauseScreen)
 		{
 			transform.localScale = new Vector3(1,1,1);
+			Time.timeScale = 0;
 		}
 		else
 		{
@@ -32,6 +34,7 @@ public class TPause : MonoBehaviour {
 	{
 		activatePauseScreen = false;
 		transform.localScale = new Vector3(0,0,0);
+		Time.timeScale = 1;
 		engine.isPauseGame = false;
 	}
 }

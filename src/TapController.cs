@@ -283,7 +283,7 @@ public class TapController : MonoBehaviour {
 	
 	public void goToTitle()
 	{
-		if (engineScript.showGameOver) 
+		if (engineScript.showGameOver || engineScript.isEndSection) 
 		{
 			saveStatusGame ();
 			GameObject.Find (GameConstants.OBJ_SECTIONS).GetComponent<TSections> ().actualSection = 0;

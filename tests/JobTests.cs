@@ -32,11 +32,14 @@ public class JobTests
 		Play.Load("disclaimer");
 		save.saveDataInfo();
 		Play.Until(() => Host.sceneName == "stage1", 40);
-		Vector3 camera = Camera.main.transform.position;
+		// The camera circles the sleeping dot: it turns around it at the same distance.
+		Vector3 dot = Play.Dot.transform.position, camera = Camera.main.transform.position - dot;
 		Host.Run(4);
+		Vector3 now = Camera.main.transform.position - dot;
+		Assert.True(System.Math.Abs(System.Math.Atan2(now.x, now.z) - System.Math.Atan2(camera.x, camera.z)) * 180 / System.Math.PI > 4);
+		Assert.Equal(camera.magnitude, now.magnitude, 1);
 		Assert.Equal("Record: 1234", Play.Text(GameConstants.TXT_RECORD));
 		Assert.Equal("build v.1.0", Play.Text(GameConstants.TXT_VERSION));
-		Assert.NotEqual(camera, Camera.main.transform.position);
 		AudioSource music = Play.Get<AudioSource>(GameConstants.OBJ_MUSIC_TRACK);
 		Assert.True(music.isPlaying);
 		Assert.Equal(Play.Get<MusicTracker>(GameConstants.OBJ_MUSIC_TRACK).audioClip[GameConstants.MUSIC_INTRO], music.clip);
@@ -100,7 +103,9 @@ public class JobTests
 	public void AnObstacleHitEndsInGameOverAndRetryStandsTheDotUp()
 	{
 		Play.Run();
-		Play.Crash();
+		Assert.Equal(0f, Play.Get<Text>(GameConstants.OBJ_TXTGAMEOVER).color.a);
+		Assert.Equal(0f, Play.Get<Image>(GameConstants.OBJ_BTNRETRY).fillAmount);
+		GameObject obstacle = Play.Crash();
 		Assert.True(Play.Engine.showGameOver);
 		Assert.Equal(GameConstants.DOT_STATE_IMPACT_FRONT, Play.Dot.animationState);
 		Assert.Equal(1f, Play.Get<Text>(GameConstants.OBJ_TXTGAMEOVER).color.a, 1);
@@ -112,6 +117,9 @@ public class JobTests
 		Assert.False(Play.Engine.showGameOver);
 		Host.Step();
 		Assert.True(Play.Engine.speedRun < 0);
+		// The run goes on past the obstacle that knocked the dot down.
+		Assert.True(Play.Until(() => obstacle == null || obstacle.transform.position.z > Play.Dot.transform.position.z + 2, 5));
+		Assert.False(Play.Engine.isHIT);
 	}
 
 	[Fact]
@@ -164,14 +172,21 @@ public class JobTests
 		GameObject sector = Play.Clones(GameConstants.OBJ_SECTOR)[0];
 		Assert.True(Play.Until(() => Vector3.Distance(sector.transform.position, Play.Dot.transform.position) < 30, 20));
 		long score = Play.Score;
+		// The power-up's last launch: the counter empties, and the disc still flies to its enemy.
+		Play.Get<Image>(GameConstants.OBJ_IMG_SHIELD_COUNTER).fillAmount = 0.125f;
 		Player.Touch("sector(Clone)");
 		DiscLeftController disc = Play.Get<DiscLeftController>(GameConstants.OBJ_DISC_LEFT);
 		Assert.True(disc.isLaunch);
-		Assert.True(Play.Until(() => sector == null, 10));
+		Assert.Equal(0f, Play.Get<Image>(GameConstants.OBJ_IMG_SHIELD_COUNTER).fillAmount);
+		Assert.True(Play.Until(() => Play.Get<ArchiviementControl>(GameConstants.OBJ_PANEL_ARCHIVIEMENT).enemyDestroyed == 1, 10));
+		Assert.True(Play.Dot.isSpinnerActive);
 		Assert.True(Play.Score >= score + GameConstants.POINT_FOR_ENEMY_TYPE1);
-		Assert.Equal(1, Play.Get<ArchiviementControl>(GameConstants.OBJ_PANEL_ARCHIVIEMENT).enemyDestroyed);
-		Assert.True(Play.Until(() => !disc.isLaunch, 10));
-		Assert.True(Play.Get<Image>(GameConstants.OBJ_IMG_SHIELD_COUNTER).fillAmount < 1);
+		Assert.True(Play.Until(() => sector == null, 2));
+		// Back beside the dot, the discs go.
+		Assert.True(Play.Until(() => !Play.Dot.isSpinnerActive, 10));
+		Assert.False(disc.isLaunch);
+		Host.Step();
+		Assert.Equal(0f, GameObject.Find(GameConstants.OBJ_DISC_LEFT).transform.localScale.x);
 	}
 
 	[Fact]
@@ -268,6 +283,9 @@ public class JobTests
 		Assert.True(Play.Until(() => Play.Text(GameConstants.OBJ_IMG_ENDING) == "Code: Jordan Vale", 25));
 		Assert.Equal("ending2", Play.Get<Image>(GameConstants.OBJ_IMG_ENDING).sprite.name);
 		Assert.True(Play.Until(() => Play.Get<Image>(GameConstants.OBJ_BTN_GO_TO_TITLE).fillAmount == 1, 70));
+		Player.Press("goToTitle");
+		Assert.Equal("disclaimer", Host.sceneName);
+		Assert.True(Play.Until(() => Host.sceneName == "stage1", 40));
 	}
 
 	[Fact]
@@ -322,6 +340,14 @@ public class JobTests
 		Input.fingerDown = false;
 		Assert.True(Play.Score >= score + GameConstants.POINT_FOR_ENEMY_TYPE2);
 		Assert.True(Play.Get<Image>(GameConstants.OBJ_CANNON_ENERGY).fillAmount < 1);
+		// A crash in a side lane loses the moto; after the retry the store comes back and gives it again.
+		if (System.Math.Abs(Play.Dot.transform.position.x) < 1) Player.Swipe("left");
+		Host.Run(1);
+		Assert.NotEqual(0f, Play.Dot.transform.position.x, 1);
+		Play.Crash();
+		Assert.False(Play.Dot.dotWithMoto);
+		Player.Press("retryGame");
+		Assert.True(Play.Until(() => Play.Dot.dotWithMoto, 20));
 	}
 
 	[Fact]
@@ -402,12 +428,18 @@ public class JobTests
 	public void PauseStopsTheEngineUntilResumed()
 	{
 		Play.Run();
+		// An obstacle close ahead keeps the last speed the engine gave it, but nothing hits while paused.
+		Play.Spawn("obstacle1", 10).GetComponent<ObstacleController>().setID(1);
+		Host.Step();
 		Player.Press("showPause");
 		Assert.True(Play.Engine.isPauseGame);
 		Assert.Equal(1f, GameObject.Find(GameConstants.OBJ_PAUSE_SCREEN).transform.localScale.x);
 		long score = Play.Score;
-		Host.Run(2);
+		float energy = Play.Energy;
+		Host.Run(10);
+		Assert.False(Play.Engine.isHIT);
 		Assert.Equal(score, Play.Score);
+		Assert.Equal(energy, Play.Energy);
 		Player.Press("resumeGame");
 		Assert.False(Play.Engine.isPauseGame);
 		Assert.Equal(0f, GameObject.Find(GameConstants.OBJ_PAUSE_SCREEN).transform.localScale.x);
@@ -468,6 +500,10 @@ public class JobTests
 		Assert.True(Play.Engine.showGameOver);
 		Player.Press("showVideoReward");
 		Assert.Equal("New lives!", Play.Text(GameConstants.OBJ_ARCHIVIEMENT_POPUP));
+		// The trophy won by the video waits until "New lives!" has had its time.
+		Host.Run(3);
+		Assert.Equal("New lives!", Play.Text(GameConstants.OBJ_ARCHIVIEMENT_POPUP));
+		Assert.True(Play.Until(() => Play.Text(GameConstants.OBJ_ARCHIVIEMENT_POPUP) == "Trophy: Video watched", 2));
 		Assert.Equal(4, trophies.numberLives);
 		Assert.Equal(1f, GameObject.Find(GameConstants.OBJ_BTNRETRY).transform.localScale.x);
 		Assert.Equal(0f, GameObject.Find(GameConstants.BTN_VIDEOREWARD).transform.localScale.x);
@@ -478,7 +514,7 @@ public class JobTests
 		trophies.numberLives = 0;
 		Play.Crash();
 		Player.Press("showVideoReward");
-		Assert.Equal("LoadFail", Play.Text(GameConstants.OBJ_ARCHIVIEMENT_POPUP));
+		Assert.True(Play.Until(() => Play.Text(GameConstants.OBJ_ARCHIVIEMENT_POPUP) == "LoadFail", 8));
 		Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
 	}
 

@@ -61,12 +61,14 @@ public static class Play
 	public static bool Sounding(AudioClip clip) =>
 		Clones(GameConstants.OBJ_SOUNDENGINE).Any(o => o.GetComponent<AudioSource>().isPlaying && o.GetComponent<AudioSource>().clip == clip);
 
-	// Runs until the dot is hit and the game over shows.
-	public static void Crash()
+	// Runs until the dot is hit by an obstacle and the game over shows; gives the obstacle.
+	public static GameObject Crash()
 	{
-		Spawn("obstacle1", 10).GetComponent<ObstacleController>().setID(1);
+		GameObject obstacle = Spawn("obstacle1", 10);
+		obstacle.GetComponent<ObstacleController>().setID(1);
 		Until(() => Engine.showGameOver, 10);
 		Host.Step();
+		return obstacle;
 	}
 
 	public static GameObject[] Clones(string name) => Host.Objects.Where(o => o.name == name + "(Clone)").ToArray();

@@ -57,9 +57,12 @@ public class RuleTests
 		Play.Get<EnergyShield>(GameConstants.OBJ_SHIELD_ENERGY_COUNTER).setDecrementEnergyShield();
 		Assert.False(dot.isShieldActive);
 		Assert.Equal(0f, GameObject.Find(GameConstants.OBJ_SHIELD).transform.localScale.x);
-		for (int i = 0; i < 100 && dot.isSpinnerActive; i++) Play.Get<EnergyDisc>(GameConstants.OBJ_IMG_SHIELD_COUNTER).setDecrementEnergy();
+		for (int i = 0; i < 8; i++) Play.Get<EnergyDisc>(GameConstants.OBJ_IMG_SHIELD_COUNTER).setDecrementEnergy();
 		for (int i = 0; i < 100 && dot.isSwordActive; i++) Play.Get<EnergySword>(GameConstants.OBJ_ENERGY_SWORD).setDecrementEnergySword();
-		Assert.False(dot.isSpinnerActive || dot.isSwordActive);
+		Assert.False(dot.isSwordActive);
+		// The spinner goes once its counter is empty and no disc is out.
+		Host.Step();
+		Assert.False(dot.isSpinnerActive);
 		Host.Step();
 		Assert.Equal(0f, GameObject.Find(GameConstants.OBJ_DISC_LEFT).transform.localScale.x);
 		Assert.Equal(0f, GameObject.Find(GameConstants.OBJ_SWORD).transform.localScale.x);

@@ -45,6 +45,7 @@ namespace UnityEngine
 			pendingLoad = null;
 			sceneName = null;
 			Time.time = 0;
+			Time.timeScale = 1;
 			Application.targetFrameRate = -1;
 			Application.Reset();
 			Input.Reset();
@@ -70,12 +71,13 @@ namespace UnityEngine
 
 		public static void Run(float seconds)
 		{
-			int frames = (int)Math.Round(seconds / Time.deltaTime);
+			int frames = (int)Math.Round(seconds / Time.unscaledDeltaTime);
 			for (int i = 0; i < frames && !Application.isQuitting; i++) Step();
 		}
 
 		// One frame: Start for what is new, Update for every live enabled script, clips and sounds advance,
-		// triggers, the destroys that fall due, then a requested scene load.
+		// triggers, the destroys that fall due, then a requested scene load. Game time advances by the scaled
+		// deltaTime.
 		public static void Step()
 		{
 			Time.time += Time.deltaTime;
@@ -89,9 +91,11 @@ namespace UnityEngine
 			{
 				if (c.destroyed) continue;
 				if (c is Animation a) a.Advance(Time.deltaTime);
-				if (c is AudioSource s) s.Advance(Time.deltaTime);
+				// Sound plays on while the game is paused, as in Unity.
+				if (c is AudioSource s) s.Advance(Time.unscaledDeltaTime);
 			}
-			Triggers();
+			// Physics does not step while time stands still.
+			if (Time.timeScale > 0) Triggers();
 			foreach (var d in destroys.Where(d => d.due <= Time.time + 1e-4f).ToArray())
 			{
 				destroys.Remove(d);
