@@ -346,7 +346,8 @@ namespace Example
 			Box(Obj("kborgLegDx", kborg.transform, -1.5f, -1, 2000), 1, 2, 1).AddComponent<KBorgLegDx>().materials = Mats("kborgLegDx", 2);
 			Box(Obj("kborgLegSx", kborg.transform, 1.5f, -1, 2000), 1, 2, 1).AddComponent<KBorgLegSx>().materials = Mats("kborgLegSx", 2);
 			Box(Obj("kborgWheel", kborg.transform, 0, -1, 2000), 3, 2, 1).AddComponent<KBorgWheel>().materials = Mats("kborgWheel", 1);
-			Obj(GameConstants.OBJ_KBORG_LANDING1, r, 0, 2, -150);
+			// KBorg jumps onto its first landing only while it is more than 100 behind the hero, in its lane.
+			Obj(GameConstants.OBJ_KBORG_LANDING1, r, 0, 2, 150);
 			Obj(GameConstants.OBJ_KBORG_LANDING2, r, 0, 2, -80);
 
 			Obj(GameConstants.OBJ_TUNNEL, r, 0, 0, -600, GameConstants.TUNNEL_TAG).AddComponent<Tunnel>();

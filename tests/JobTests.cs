@@ -401,27 +401,45 @@ public class JobTests
 		Player.Press("skipTutorial");
 		KBorgController kborg = Play.Get<KBorgController>(GameConstants.OBJ_KBORG);
 		Transform dot = Play.Dot.transform;
-		Assert.True(Play.Until(() => Play.Engine.level == 18 && Play.Dot.dotWithMoto && kborg.transform.position.z < dot.position.z + 30, 90));
-		// It comes down the hero's lane from behind: a lane aside, then back behind it to shoot the wheel.
-		Player.Swipe("left");
-		Assert.True(Play.Until(() => kborg.transform.position.z < dot.position.z - 40, 20));
-		Assert.False(Play.Engine.isHIT);
-		// The camera now looks from the other side: the same lane back is a swipe the other way.
-		Player.Swipe(CameraController.instance.distance < 0 ? "left" : "right");
-		Assert.True(Play.Until(() => GameObject.Find(GameConstants.OBJ_DOT_MOTO).GetComponent<DotMoto>().activateCannon, 10));
-		Host.Run(2);
-		Input.fingerDown = true;
-		Assert.True(Play.Until(() => kborg.energyKborgWheel <= 0, 20));
+		Vector3 landing = GameObject.Find(GameConstants.OBJ_KBORG_LANDING1).transform.position, landed = Vector3.zero;
+		float highest = 0;
+		// The player, on the moto: a lane aside while the boss with its wheel whole comes down the lane from
+		// behind, then its lane, firing, while the cannons are on and it is in front; the rifle fires in the
+		// shooter phase. The RW bots of its waves are taken as shot down.
+		Assert.True(Play.Until(() =>
+		{
+			float dz = kborg.transform.position.z - dot.position.z;
+			float lane = float.NaN;
+			bool cannon = GameObject.Find(GameConstants.OBJ_DOT_MOTO).GetComponent<DotMoto>().activateCannon;
+			if (kborg.bossStep == 0 && dz > -5 && dz < 60 && kborg.energyKborgWheel > 0)
+				lane = System.Math.Abs(dot.position.x) < 1 ? 2.6f : dot.position.x;
+			else if (cannon && dz < -10)
+				lane = kborg.transform.position.x;
+			bool moving = Play.Dot.isMovementLeft || Play.Dot.isMovementRight;
+			if (!float.IsNaN(lane) && System.Math.Abs(lane - dot.position.x) > 1.3f && !moving && !Play.Engine.isStageShooter && !Play.Engine.isHIT)
+			{
+				Input.fingerDown = false;
+				Host.Step();
+				Player.Swipe((lane > dot.position.x) == (CameraController.instance.distance < 0) ? "left" : "right");
+			}
+			Input.fingerDown = (cannon && dz < -10) || Play.Engine.isStageShooter;
+			foreach (GameObject bot in Play.Clones(GameConstants.OBJ_RWBOT)) bot.GetComponent<RWbot>().energy = 0;
+			if (kborg.bossStep == 1) highest = System.Math.Max(highest, kborg.transform.position.y);
+			if (kborg.bossStep == 2 && landed == Vector3.zero) landed = kborg.transform.position;
+			return kborg.bossStep == 5 || Play.Engine.isHIT;
+		}, 300));
 		Input.fingerDown = false;
-		Assert.True(Play.Until(() => kborg.stepKborgRetryWheel == 2, 15));
-		// Both legs destroyed, its last step sets off the mega flash.
-		kborg.bossStep = 4;
-		Play.Get<TMegaFlash>(GameConstants.OBJ_IMG_FLASH).activateFlash = true;
-		Assert.True(Play.Until(() => kborg.bossStep == 5, 20));
+		Assert.False(Play.Engine.isHIT);
+		// Its wheel broken, it transformed and jumped behind the hero onto its landing, and lost both legs.
+		Assert.Equal(0, kborg.stepKborgRetryWheel);
+		Assert.True(highest > 10);
+		Assert.True(Vector3.Distance(landed, landing) < 10);
+		Assert.True(kborg.energyBossRun3 <= 0 && kborg.energyKBorgLegSx <= 0 && kborg.energyKBorgLegDx <= 0);
 		Assert.True(Play.Engine.isEndSection);
 		Host.Step();
 		Assert.True(Play.Get<ArchiviementControl>(GameConstants.OBJ_PANEL_ARCHIVIEMENT).session2Complete);
 		Assert.True(Play.Until(() => Play.Text(GameConstants.OBJ_IMG_ENDING) == "To be Continued...", 15));
+		Assert.True(Play.Until(() => Play.Get<Image>(GameConstants.OBJ_IMG_ENDING).sprite.name == "ending2", 30));
 	}
 
 	[Fact]
