@@ -2,7 +2,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Example;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -21,6 +23,9 @@ public static class Play
 			Environment.SetEnvironmentVariable("GAME_DATA_PATH", SaveFolder);
 		}
 		Host.Reset();
+		// A new start of the app: the ads plug-in's one video object keeps no ad or handler of an earlier start.
+		foreach (string field in new[] { "OnAdRewarded", "OnAdFailedToLoad", "loadedUnit" })
+			typeof(RewardBasedVideoAd).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(RewardBasedVideoAd.Instance, null);
 		GameConstants.MAX_SPEED_RUN = -1.2f;
 		UnityEngine.Random.InitState(1);
 		Scenes.Register();
