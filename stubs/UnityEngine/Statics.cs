@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 		// Fixed per frame: one frame of the target frame rate (30 when none is set, as on phones), scaled by
 		// timeScale (0 while the game is paused: game time stands still, the frames go on).
-		public static float unscaledDeltaTime => 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30);
+		internal static float unscaledDeltaTime => 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30);
 		public static float deltaTime => unscaledDeltaTime * timeScale;
 		public static float timeScale = 1;
 		public static float time { get; internal set; }
