@@ -208,7 +208,7 @@ public class ByterController : MonoBehaviour
 
     void OnMouseDown()
     {
-		if (!GameObject.Find(GameConstants.OBJ_DOT).GetComponent<DotController>().isSpinnerActive)
+		if (!GameObject.Find(GameConstants.OBJ_DOT).GetComponent<DotController>().isSpinnerActive || GameObject.Find(GameConstants.OBJ_IMG_SHIELD_COUNTER).GetComponent<UnityEngine.UI.Image>().fillAmount <= 0)
 			return;
 
 		if (!isTargetDot)

@@ -281,7 +281,7 @@ public class SectorController : MonoBehaviour {
 	
 	void OnMouseDown(){ // событие на нажатия мыши 
 
-			if(!GameObject.Find(GameConstants.OBJ_DOT).GetComponent<DotController>().isSpinnerActive)
+			if(!GameObject.Find(GameConstants.OBJ_DOT).GetComponent<DotController>().isSpinnerActive || GameObject.Find(GameConstants.OBJ_IMG_SHIELD_COUNTER).GetComponent<UnityEngine.UI.Image>().fillAmount <= 0)
 		     		return;
 		        
 			if(!isTargetDot){

@@ -168,7 +168,7 @@ public class JobTests
 		Host.Step();
 		Assert.Equal(GameConstants.DISC_SCALE, GameObject.Find(GameConstants.OBJ_DISC_LEFT).transform.localScale.x);
 		Assert.Equal(1f, Play.Get<Image>(GameConstants.OBJ_IMG_SHIELD_COUNTER).fillAmount);
-		GameObject.Find("stage1").GetComponent<Stage1>().generateEnemy(1, 1);
+		GameObject.Find("stage1").GetComponent<Stage1>().generateEnemy(1, 2);
 		GameObject sector = Play.Clones(GameConstants.OBJ_SECTOR)[0];
 		Assert.True(Play.Until(() => Vector3.Distance(sector.transform.position, Play.Dot.transform.position) < 30, 20));
 		long score = Play.Score;
@@ -178,6 +178,11 @@ public class JobTests
 		DiscLeftController disc = Play.Get<DiscLeftController>(GameConstants.OBJ_DISC_LEFT);
 		Assert.True(disc.isLaunch);
 		Assert.Equal(0f, Play.Get<Image>(GameConstants.OBJ_IMG_SHIELD_COUNTER).fillAmount);
+		// With the counter empty, a touch on the other enemy launches the resting disc no more.
+		GameObject other = Play.Clones(GameConstants.OBJ_SECTOR).First(o => o != disc.target.gameObject);
+		Host.Send(other, "OnMouseDown");
+		Assert.False(Play.Get<DiscLeftController>(GameConstants.OBJ_DISC_RIGHT).isLaunch);
+		sector = disc.target.gameObject;
 		Assert.True(Play.Until(() => Play.Get<ArchiviementControl>(GameConstants.OBJ_PANEL_ARCHIVIEMENT).enemyDestroyed == 1, 10));
 		Assert.True(Play.Dot.isSpinnerActive);
 		Assert.True(Play.Score >= score + GameConstants.POINT_FOR_ENEMY_TYPE1);
