@@ -20,6 +20,8 @@ public class GVideoRewardBased : MonoBehaviour
 	public void resetVideoAds(){
 		rewardBasedVideo = RewardBasedVideoAd.Instance;
 		
+		rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+		rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
 		rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
 		rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
 		

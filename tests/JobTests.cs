@@ -539,6 +539,12 @@ public class JobTests
 		Player.Press("showVideoReward");
 		Assert.True(Play.Until(() => Play.Text(GameConstants.OBJ_ARCHIVIEMENT_POPUP) == "LoadFail", 8));
 		Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
+		// The next video after the LoadFail: one reward, "New lives!" once.
+		Host.Run(4.5f);
+		Player.Press("showVideoReward");
+		Assert.Equal("New lives!", Play.Text(GameConstants.OBJ_ARCHIVIEMENT_POPUP));
+		Host.Run(4.5f);
+		Assert.Equal(0f, GameObject.Find(GameConstants.OBJ_ARCHIVIEMENT_POPUP).transform.localScale.x);
 	}
 
 	[Fact]
