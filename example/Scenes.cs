@@ -12,9 +12,6 @@ namespace Example
 	{
 		public const string First = "disclaimer";
 		public const float StageZ = -300;
-		// The track lies this far along Z: the first-person rifle aims at the screen point taken at the
-		// camera's Z as depth (DotController.aimCannonDOT).
-		public const float TrackZ = 100;
 
 		// The buttons of the scene, by the public method they are wired to.
 		public static readonly Dictionary<string, Button> buttons = new Dictionary<string, Button>();
@@ -262,7 +259,6 @@ namespace Example
 			Templates(r);
 			Bosses(r, section);
 			Interface(r);
-			root.transform.position = new Vector3(0, 0, TrackZ);
 			root.AddComponent<TGame>();
 		}
 

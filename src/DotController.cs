@@ -744,9 +744,9 @@ public class DotController : MonoBehaviour {
 		{
 			CameraController.instance.transform.rotation = Quaternion.Euler(CameraController.instance.transform.rotation.eulerAngles.x,CameraController.instance.transform.rotation.eulerAngles.y,CameraController.instance.transform.rotation.eulerAngles.z);
 		}
-		Vector3 mousePos = new Vector3(Input.mousePosition.x,Input.mousePosition.y, Camera.main.transform.position.z);
+		Vector3 mousePos = new Vector3(Input.mousePosition.x,Input.mousePosition.y, Camera.main.farClipPlane);
 		Vector3 final = Camera.main.ScreenToWorldPoint(mousePos);
-		GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLE_FISTPERSON).transform.LookAt(final, Vector3.zero);
+		GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLE_FISTPERSON).transform.LookAt(final, Vector3.up);
 		GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLE_FISTPERSON).transform.rotation = Quaternion.Euler(GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLE_FISTPERSON).transform.rotation.eulerAngles.x,GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLE_FISTPERSON).transform.rotation.eulerAngles.y + 90,GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLE_FISTPERSON).transform.rotation.eulerAngles.z );
 	}
 	void dotMove()

@@ -167,6 +167,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60;
+		public float farClipPlane = 1000;
 
 		public static Camera main
 		{
