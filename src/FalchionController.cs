@@ -162,7 +162,9 @@ public class FalchionController : MonoBehaviour {
 				                                       rotationY,
 				                                       transform.rotation.eulerAngles.z);
 			} else {
-				shootLeser ();
+				if (energy > 0) {
+					shootLeser ();
+				}
 
 				// Picks a new drift direction every second; it is 1 to 4 because the int maximum
 				// is excluded. directionMove is 0 until the first pick, so there is no drift

@@ -614,7 +614,7 @@ public class Stage1 : MonoBehaviour, IStage {
 				FalchionController stageControllerScript = anObjNew.GetComponent<FalchionController>();
 				stageControllerScript.ID = 1;				
 				stageControllerScript.moveType = aType;
-				stageControllerScript.speed = Random.Range(1.5f,2.5f);
+				stageControllerScript.speed = speedFalchion;
 				if (destroyFalchion){
 					Destroy(anObjNew,Random.Range(10f,15f));                    
 				}

@@ -378,12 +378,17 @@ public class JobTests
 		Player.Execute("aim 880 360");
 		Player.Execute("hold 0.3");
 		Assert.True(Vector3.Distance(left, riffle.transform.forward) > 0.3f);
-		// The player moves the finger until the rifle's shots go at a falchion, and holds it there.
+		// On the shooter stage a falchion flies in at 0.2 a frame.
 		Assert.True(Play.Until(() => Play.Clones(GameConstants.OBJ_FALCHION).Length > 0, 10));
 		GameObject falchion = Play.Clones(GameConstants.OBJ_FALCHION)[0];
-		Input.fingerDown = true;
+		float from = falchion.transform.position.x;
+		Host.Run(1);
+		Assert.Equal(6f, from - falchion.transform.position.x, 0.5f);
+		// Once it has flown past, turned and fires, the player moves the finger until the rifle's shots go at
+		// it, and holds it there.
 		Assert.True(Play.Until(() =>
 		{
+			Input.fingerDown = Play.Clones(GameConstants.OBJ_FALCHION_LASER).Length > 0;
 			Vector3 r = riffle.transform.eulerAngles;
 			Vector3 shot = Quaternion.Euler(r.x, r.y - 90, r.z) * Vector3.forward;
 			Vector3 miss = (falchion.transform.position - riffle.transform.position) / Vector3.Distance(falchion.transform.position, riffle.transform.position) - shot;
@@ -392,9 +397,15 @@ public class JobTests
 			float y = Input.mousePosition.y + 300 * Along(miss, view.rotation * Vector3.up);
 			Input.mousePosition = new Vector3(System.Math.Clamp(x, 330, 950), System.Math.Clamp(y, 10, 710), 0);
 			return Play.Clones(GameConstants.OBJ_ORB).Length > 0;
-		}, 30));
+		}, 60));
 		Input.fingerDown = false;
 		Assert.True(Play.Clones(GameConstants.OBJ_ORB)[0].GetComponent<OrbController>().isShooterMode);
+		// Shot down, it falls without firing until it is gone (the other falchions and their shots taken away).
+		foreach (GameObject o in Play.Clones(GameConstants.OBJ_FALCHION).Concat(Play.Clones(GameConstants.OBJ_FALCHION_LASER)))
+			if (o != falchion) Object.Destroy(o);
+		Host.Step();
+		Play.Until(() => falchion == null || Play.Clones(GameConstants.OBJ_FALCHION_LASER).Length > 0, 6);
+		Assert.Empty(Play.Clones(GameConstants.OBJ_FALCHION_LASER));
 	}
 
 	[Fact]
