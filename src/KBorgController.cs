@@ -821,7 +821,7 @@ public class KBorgController : MonoBehaviour {
 			CameraController.instance.fieldView++;
 		}
 		
-		transform.position = Vector3.MoveTowards(targetLanding.position, this.transform.position, -0.5f);
+		transform.position = Vector3.MoveTowards(this.transform.position, targetLanding.position, 0.5f);
 		
 		float _distance = Vector3.Distance(this.transform.position, targetLanding.transform.position);
 		

@@ -418,6 +418,7 @@ public class JobTests
 		KBorgController kborg = Play.Get<KBorgController>(GameConstants.OBJ_KBORG);
 		Transform dot = Play.Dot.transform;
 		Vector3 landing = GameObject.Find(GameConstants.OBJ_KBORG_LANDING1).transform.position, landed = Vector3.zero;
+		Vector3 landing2 = GameObject.Find(GameConstants.OBJ_KBORG_LANDING2).transform.position, jumped = Vector3.zero;
 		float highest = 0;
 		// The player, on the moto: a lane aside while the boss with its wheel whole comes down the lane from
 		// behind, then its lane, firing, while the cannons are on and it is in front; the rifle fires in the
@@ -441,15 +442,18 @@ public class JobTests
 			Input.fingerDown = (cannon && dz < -10) || Play.Engine.isStageShooter;
 			foreach (GameObject bot in Play.Clones(GameConstants.OBJ_RWBOT)) bot.GetComponent<RWbot>().energy = 0;
 			if (kborg.bossStep == 1) highest = System.Math.Max(highest, kborg.transform.position.y);
+			if (kborg.bossStep == 3 && jumped == Vector3.zero) jumped = kborg.transform.position;
 			if (kborg.bossStep == 2 && landed == Vector3.zero) landed = kborg.transform.position;
 			return kborg.bossStep == 5 || Play.Engine.isHIT;
 		}, 300));
 		Input.fingerDown = false;
 		Assert.False(Play.Engine.isHIT);
-		// Its wheel broken, it transformed and jumped behind the hero onto its landing, and lost both legs.
+		// Its wheel broken, it transformed and jumped behind the hero onto its landing, jumped again, up and then
+		// flying to its second landing, and lost both legs.
 		Assert.Equal(0, kborg.stepKborgRetryWheel);
 		Assert.True(highest > 10);
 		Assert.True(Vector3.Distance(landed, landing) < 10);
+		Assert.True(jumped.y > 50 && Vector3.Distance(jumped, landing2) > 20);
 		Assert.True(kborg.energyBossRun3 <= 0 && kborg.energyKBorgLegSx <= 0 && kborg.energyKBorgLegDx <= 0);
 		Assert.True(Play.Engine.isEndSection);
 		Host.Step();
