@@ -298,6 +298,8 @@ public class JobTests
 	{
 		Play.Load("stage1");
 		Host.Step();
+		// A score that the save writes in exponent form.
+		Play.Get<TFullScore>(GameConstants.OBJ_FULL_SCORE).fullPoint = 123456789;
 		Player.Press("loadPreviousLevels");
 		Player.Press("startSection2");
 		Assert.True(Play.Until(() => Host.sceneName == "stageS2", 5));
@@ -306,6 +308,7 @@ public class JobTests
 		Assert.Equal(2, save.session);
 		Assert.Equal(2, Play.Engine.gameSection);
 		Assert.True(Play.Until(() => Play.Engine.startGame, 10));
+		Assert.True(Play.Score >= (long)123456789f);
 		Assert.True(Play.Until(() => Play.Engine.level == 12, 20));
 		Player.Press("loadPreviousLevels");
 		Player.Press("replaySession1");
