@@ -200,6 +200,10 @@ public class DotMoto : MonoBehaviour {
 			                                              cannon_scale_y,
 			                                              cannon_scale_z);
 
+			cannonLeft.transform.rotation = Quaternion.Euler(cannonLeft.transform.rotation.eulerAngles.x, 
+			                                                 cannonLeft.transform.rotation.eulerAngles.y,
+			                                                 rotationCannonBase);
+
 			cannonRight.transform.rotation = Quaternion.Euler(cannonRight.transform.rotation.eulerAngles.x, 
 			                                                  cannonRight.transform.rotation.eulerAngles.y,
 			                                                  rotationCannonBase);

@@ -73,8 +73,11 @@ public class IntroController : MonoBehaviour {
 			alfaColor -=0.1f;
 			if (alfaColor <=0) {
 				alfaColor = 0;
-				btnStartGame.transform.position = new Vector2(btnStartGame.transform.position.x ,btnStartGame.transform.position.y + GameConstants.COORDINATE_OUT_SCREEN);
-				titleText.transform.position = new Vector2(titleText.transform.position.x ,titleText.transform.position.y + GameConstants.COORDINATE_OUT_SCREEN);
+				// Once, on the frame the fade ends (the title was still showing).
+				if (titleText.color.a > 0) {
+					btnStartGame.transform.position = new Vector2(btnStartGame.transform.position.x ,btnStartGame.transform.position.y + GameConstants.COORDINATE_OUT_SCREEN);
+					titleText.transform.position = new Vector2(titleText.transform.position.x ,titleText.transform.position.y + GameConstants.COORDINATE_OUT_SCREEN);
+				}
 			}
 			CameraController.instance.transform.position = new Vector3(CameraController.instance.transform.position.x+0.001f, 
 			                                                      CameraController.instance.transform.position.y, 

@@ -91,6 +91,7 @@ public class KBorgController : MonoBehaviour {
 		
 		if(activateBoss)
 		{
+			timeKborgEffectHIT += Time.deltaTime;
 			bossFightManager();
 			animationBoss();
 			moveBossWheel();
@@ -1288,10 +1289,6 @@ public class KBorgController : MonoBehaviour {
 					GameObject.Find(GameConstants.OBJ_ENGINE).GetComponent<EngineController>().generationDotScore(
 						GameConstants.POINT_FOR_ENEMY_KBORG);
 					timeKborgEffectHIT = 0;
-				}
-				else
-				{
-					timeKborgEffectHIT += Time.deltaTime;
 				}
 				
 				

@@ -409,7 +409,7 @@ public class QBorgController : MonoBehaviour {
     //Manage Sword attack
     private void bossHitSword(){
 
-        if(dotScript.animationState != GameConstants.DOT_STATE_JUMP_MIDDLE || dotScript.animationState != GameConstants.DOT_STATE_TAKLE){
+        if(dotScript.animationState != GameConstants.DOT_STATE_JUMP_MIDDLE && dotScript.animationState != GameConstants.DOT_STATE_TAKLE){
         
             if(!engineScript.isHIT){
             
