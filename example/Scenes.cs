@@ -344,7 +344,8 @@ namespace Example
 			Box(Obj("kborgWheel", kborg.transform, 0, -1, 2000), 3, 2, 1).AddComponent<KBorgWheel>().materials = Mats("kborgWheel", 1);
 			// KBorg jumps onto its first landing only while it is more than 100 behind the hero, in its lane.
 			Obj(GameConstants.OBJ_KBORG_LANDING1, r, 0, 2, 150);
-			// Its second jump goes up 100 and flies at 0.5 a frame: its landing is up there, ahead of the hero, within reach.
+			// Its second jump goes up 100 and flies at 0.5 a frame: its landing is up there, ahead of the hero,
+			// within reach.
 			Obj(GameConstants.OBJ_KBORG_LANDING2, r, 0, 100, -55);
 
 			Obj(GameConstants.OBJ_TUNNEL, r, 0, 0, -600, GameConstants.TUNNEL_TAG).AddComponent<Tunnel>();
