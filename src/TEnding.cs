@@ -106,7 +106,7 @@ public class TEnding : MonoBehaviour {
 
 			case 7:
 			txtDescription.GetComponent<RectTransform>().localPosition = new Vector2(txtDescription.GetComponent<RectTransform>().localPosition.x, txtDescription.GetComponent<RectTransform>().localPosition.y-0.2f);
-				txtDescription.text = "Thank you for playing my game \n support me with a small donate for new episodes \n visit game page on htpp://http://game-page.example/p/shebefreedesktop.html";
+				txtDescription.text = "Thank you for playing my game \n support me with a small donate for new episodes \n visit game page on http://game-page.example/p/shebefreedesktop.html";
 				imgEnding.sprite = sprites[0];
 				break;
 
