@@ -837,7 +837,7 @@ public class EngineController : MonoBehaviour
 
                 if (inCameraFollow)
                 {
-                    if (timeCameraFollowEnemy > 3.1f && timeCameraFollowEnemy < 3.2f)
+                    if (timeCameraFollowEnemy <= 3.1f && timeCameraFollowEnemy + Time.deltaTime > 3.1f)
                     {
                         GameObject.Find(GameConstants.OBJ_ENGINE).GetComponent<EngineController>().generateVoiceEffect(GameConstants.VOICE_WARNING_RWBOT_ATTACK, 1);
                     }
