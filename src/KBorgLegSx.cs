@@ -18,7 +18,16 @@ public class KBorgLegSx : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        if (timeColorize > 2.0f)
+        {
+            materials[0].DisableKeyword("_EMISSION");
+            materials[1].DisableKeyword("_EMISSION");
+            timeColorize = 0;
+        }
+        else
+        {
+            timeColorize += Time.deltaTime;
+        }
     }
 
     void OnTriggerStay(Collider other)
@@ -27,20 +36,6 @@ public class KBorgLegSx : MonoBehaviour
         {
             colorizeMesh();
             kborgScript.energyKBorgLegSx -= decrementBulletCollision;
-        }
-        else
-        {
-            if (timeColorize > 2.0f)
-            {
-                materials[0].DisableKeyword("_EMISSION");
-                materials[1].DisableKeyword("_EMISSION");
-                timeColorize = 0;
-            }
-            else
-            {
-                timeColorize += Time.deltaTime;
-            }
-
         }
     }
     private void colorizeMesh()
