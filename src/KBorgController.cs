@@ -362,7 +362,7 @@ public class KBorgController : MonoBehaviour {
 			{
 				speedBoss = 0;
 				animStateBoss = GameConstants.K_BORG_STATE_IDLE_BEFORE_TRANSFORM;
-				if(timeBossStep > 1 && timeBossStep < 1.1f)
+				if(timeBossStep <= 1 && timeBossStep + Time.deltaTime > 1)
 				{
 					engineScript.generateVoiceEffect(GameConstants.VOICE_KBORG_ERROR_SYSTEM_DOWN,4.5f);
 				}
@@ -371,7 +371,7 @@ public class KBorgController : MonoBehaviour {
 			if(timeBossStep > 4 && timeBossStep < 7)
 			{
 				animStateBoss = GameConstants.K_BORG_STATE_TRANSFORM;
-				if(timeBossStep > 5 && timeBossStep < 5.1f)
+				if(timeBossStep <= 5 && timeBossStep + Time.deltaTime > 5)
 				{
 					engineScript.generateVoiceEffect(GameConstants.VOICE_KBORG_ACTIVATION_WALKING_MODE,4.5f);
 				}
@@ -416,7 +416,7 @@ public class KBorgController : MonoBehaviour {
 							{
 								if(timeJumpBoss > 4)
 								{
-									if(timeJumpBoss > 4.1f && timeJumpBoss < 4.2f)
+									if(timeJumpBoss <= 4.1f && timeJumpBoss + Time.deltaTime > 4.1f)
 									{
 										engineScript.generateVoiceEffect(GameConstants.VOICE_KBORG_JUMP,4.5f);
 									}
