@@ -19,7 +19,7 @@ public class BarrierFalchion : MonoBehaviour {
 	void OnTriggerEnter(Collider other){
 		if (other.gameObject.tag == GameConstants.BULLET_CANNON_TAG) {
 			GameObject obj = GameObject.Find (GameConstants.OBJ_EXPLOSION_BARRIER_FALCHION);
-			GameObject objExplosion = Instantiate (obj, transform.position, transform.rotation) as GameObject;
+			GameObject objExplosion = Instantiate (obj, transform.position, transform.rotation);
 			Destroy (objExplosion, 3);
 
 			EngineController engineScript = GameObject.Find (GameConstants.OBJ_ENGINE).GetComponent<EngineController> ();

@@ -77,7 +77,7 @@ public class ByterController : MonoBehaviour
 
 		Quaternion rot = Quaternion.Euler(laserDegree, laserDegreeY, 0);
 
-		GameObject _obj = Instantiate(laser, pos, rot) as GameObject;
+		GameObject _obj = Instantiate(laser, pos, rot);
         _obj.GetComponent<LaserByter>().isShoot = true;
 	}
 
@@ -278,7 +278,7 @@ public class ByterController : MonoBehaviour
 
             Quaternion rot = Quaternion.Euler(90, 0, 0);
 
-            GameObject _obj = Instantiate(explosion, pos, rot) as GameObject;
+            GameObject _obj = Instantiate(explosion, pos, rot);
 
             _obj.GetComponent<Explosion1>().ID = 1;
         

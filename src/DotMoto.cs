@@ -229,14 +229,14 @@ public class DotMoto : MonoBehaviour {
 		// Spawns three overlapping clones at the bike's position; each clone is removed after 2
 		// seconds.
 		for(int i=0;i<3;i++){//Cantidad de explosiones
-			explosion = GameObject.Find(GameConstants.OBJ_EXPLOSION_TYPE1) as GameObject;
+			explosion = GameObject.Find(GameConstants.OBJ_EXPLOSION_TYPE1);
 			
 			pos.x = this.transform.position.x;
 			pos.y = this.transform.position.y;
 			pos.z = this.transform.position.z;
 			
 			rot = Quaternion.Euler(90,0,0);
-			explosion = Instantiate(explosion, pos, rot) as GameObject;
+			explosion = Instantiate(explosion, pos, rot);
             explosion.GetComponent<Explosion1>().ID = 1;
 			Destroy(explosion,2f);
 		}
@@ -266,7 +266,7 @@ public class DotMoto : MonoBehaviour {
 		pos.z = cannonLeft.transform.position.z;
 		
 		rot = Quaternion.Euler(0,0,0);
-		bullet = Instantiate(bullet, pos, rot) as GameObject;
+		bullet = Instantiate(bullet, pos, rot);
 		bullet.GetComponent<LaserDotMotoCannon>().speed = speedShoot;
 		bullet.GetComponent<LaserDotMotoCannon>().isShoot = true;
 		Destroy(bullet,4f);
@@ -285,7 +285,7 @@ public class DotMoto : MonoBehaviour {
 		pos.z = cannonRight.transform.position.z;
 		
 		rot = Quaternion.Euler(0,0,0);
-		bullet = Instantiate(bullet, pos, rot) as GameObject;
+		bullet = Instantiate(bullet, pos, rot);
 		bullet.GetComponent<LaserDotMotoCannon>().speed = speedShoot;
 		bullet.GetComponent<LaserDotMotoCannon>().isShoot = true;
 		Destroy(bullet,4f);
@@ -305,7 +305,7 @@ public class DotMoto : MonoBehaviour {
 		pos.z = z;
 		
 		rot = Quaternion.Euler(0,0,0);
-		explosion = Instantiate(explosion, pos, rot) as GameObject;
+		explosion = Instantiate(explosion, pos, rot);
 		Destroy(explosion, 1f);
 	}
 

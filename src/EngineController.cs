@@ -193,7 +193,7 @@ public class EngineController : MonoBehaviour
         pos.y = GameObject.Find(GameConstants.OBJ_DOT).transform.position.y;
         pos.z = GameObject.Find(GameConstants.OBJ_DOT).transform.position.z;
         rot = Quaternion.Euler(0, 0, 0);
-        GameObject scorePoint = Instantiate(objPoint, pos, rot) as GameObject;
+        GameObject scorePoint = Instantiate(objPoint, pos, rot);
         ScorePoint obj = scorePoint.GetComponent<ScorePoint>();
         obj.ID = 1;
         obj.setPointText("+" + singlepoint);
@@ -1503,7 +1503,7 @@ public class EngineController : MonoBehaviour
         pos.y = 0;
         pos.z = 0;
         rot = Quaternion.Euler(0, 0, 0);
-        GameObject soundEffect = Instantiate(objSound, pos, rot) as GameObject;
+        GameObject soundEffect = Instantiate(objSound, pos, rot);
         SoundEffectEngine obj = soundEffect.GetComponent<SoundEffectEngine>();
         obj.ID = 1;
         obj.soundVolume = volume;
@@ -1519,7 +1519,7 @@ public class EngineController : MonoBehaviour
         pos.y = 0;
         pos.z = 0;
         rot = Quaternion.Euler(0, 0, 0);
-        GameObject soundEffect = Instantiate(objSound, pos, rot) as GameObject;
+        GameObject soundEffect = Instantiate(objSound, pos, rot);
         SoundEffectEngine obj = soundEffect.GetComponent<SoundEffectEngine>();
         obj.ID = 1;
         obj.soundVolume = volume;

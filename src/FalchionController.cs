@@ -307,7 +307,7 @@ public class FalchionController : MonoBehaviour {
 		pos.z = transform.position.z;
 		
 		rot = Quaternion.Euler(laserDegree, laserDegreeY, 0);
-		bullet = Instantiate(bullet, pos, rot) as GameObject;
+		bullet = Instantiate(bullet, pos, rot);
 		bullet.GetComponent<LaserFalchion>().isShoot = true;
 
 		if (!engineScript.isStageShooter) {
@@ -357,7 +357,7 @@ public class FalchionController : MonoBehaviour {
 		Quaternion rot;
 		
 		for(int i=0;i<3;i++){//Cantidad de explosiones
-			explosion = GameObject.Find(GameConstants.OBJ_EXPLOSION_TYPE1) as GameObject;
+			explosion = GameObject.Find(GameConstants.OBJ_EXPLOSION_TYPE1);
 			
 			pos.x = this.transform.position.x;
 			pos.y = this.transform.position.y;
@@ -370,7 +370,7 @@ public class FalchionController : MonoBehaviour {
 				rot = Quaternion.Euler(90,90,0);
 			}
 
-			explosion = Instantiate(explosion, pos, rot) as GameObject;
+			explosion = Instantiate(explosion, pos, rot);
             explosion.GetComponent<Explosion1>().ID = 1;
 			Destroy(explosion,2f);
 		}

@@ -1198,7 +1198,7 @@ public class KBorgController : MonoBehaviour {
 			}
 		}
 		
-		GameObject Temp_Bullet_Handler = Instantiate(bulletCopy, pos, rot) as GameObject;
+		GameObject Temp_Bullet_Handler = Instantiate(bulletCopy, pos, rot);
 		Temp_Bullet_Handler.GetComponent<LaserKborg>().speed = speed;
 		Temp_Bullet_Handler.GetComponent<LaserKborg>().isShoot = true;
 		Temp_Bullet_Handler.GetComponent<LaserKborg>().vectorTarget = targetToShoot;
@@ -1221,7 +1221,7 @@ public class KBorgController : MonoBehaviour {
 		
 		rot = Quaternion.Euler(0,180,0);
 		
-		GameObject Temp_Bullet_Handler = Instantiate(obstacleExplosion, pos, rot) as GameObject;
+		GameObject Temp_Bullet_Handler = Instantiate(obstacleExplosion, pos, rot);
 		Destroy(Temp_Bullet_Handler, 3);
 	}
 	
@@ -1241,7 +1241,7 @@ public class KBorgController : MonoBehaviour {
 		
 			rot = Quaternion.Euler(xrotation ,0,0);
 		
-			GameObject Temp_Bullet_Handler = Instantiate(explosion, pos, rot) as GameObject;
+			GameObject Temp_Bullet_Handler = Instantiate(explosion, pos, rot);
 			Temp_Bullet_Handler.GetComponent<Explosion1>().ID = 1;
 			Destroy(Temp_Bullet_Handler, 2);
 		}
@@ -1260,7 +1260,7 @@ public class KBorgController : MonoBehaviour {
 		
 		rot = Quaternion.Euler(0,0,0);
 		
-		GameObject Temp_Bullet_Handler = Instantiate(floorExplosion, pos, rot) as GameObject;
+		GameObject Temp_Bullet_Handler = Instantiate(floorExplosion, pos, rot);
 		Destroy(Temp_Bullet_Handler, 1);
 	}
 	

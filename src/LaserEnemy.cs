@@ -51,7 +51,7 @@ public class LaserEnemy : MonoBehaviour {
 		Quaternion rot = Quaternion.Euler(0,0,0);
 
 		explosion = GameObject.Find(GameConstants.OBJ_EXPLOSION_LASER_DRONE);
-		explosion = Instantiate(explosion, transform.position, rot) as GameObject;
+		explosion = Instantiate(explosion, transform.position, rot);
 		Destroy(explosion, 1f);
 	}
 }

@@ -605,7 +605,7 @@ public class QBorgController : MonoBehaviour {
 		objPos.z = GameObject.Find(GameConstants.OBJ_QBORG).transform.position.z; 
 
 		Quaternion objRotation = Quaternion.Euler(0,180,0);
-		GameObject objExplosion = (GameObject) Instantiate(obj, objPos, objRotation);
+		GameObject objExplosion = Instantiate(obj, objPos, objRotation);
 		Destroy(objExplosion, 3.0f);
 	}
     
@@ -621,7 +621,7 @@ public class QBorgController : MonoBehaviour {
 		    objPos.z = GameObject.Find(GameConstants.OBJ_QBORG).transform.position.z + incrZ; 
 
 		    Quaternion objRotation = Quaternion.Euler(xrotation,0,0);
-		    GameObject objExplosion = (GameObject) Instantiate(obj, objPos, objRotation);
+		    GameObject objExplosion = Instantiate(obj, objPos, objRotation);
             objExplosion.GetComponent<Explosion1>().ID = 1;
 		    Destroy(objExplosion, 2.0f);
         }
@@ -644,7 +644,7 @@ public class QBorgController : MonoBehaviour {
 			objRotation = Quaternion.Euler(0, 90, 0);
 		}
 		
-		GameObject objExplosion = (GameObject) Instantiate(obj, objPos, objRotation);
+		GameObject objExplosion = Instantiate(obj, objPos, objRotation);
 		
 		QBorgWallAttack objScript = (QBorgWallAttack)objExplosion.GetComponent<QBorgWallAttack>();
 		objScript.ID = 1;
@@ -673,7 +673,7 @@ public class QBorgController : MonoBehaviour {
 		objPos.z = transform.position.z;
 
 		Quaternion objRotation = Quaternion.Euler(2, transform.rotation.eulerAngles.y - 90, 0);
-		GameObject objExplosion = (GameObject) Instantiate(obj, objPos, objRotation);
+		GameObject objExplosion = Instantiate(obj, objPos, objRotation);
 		objExplosion.GetComponent<LaserByter>().isShoot = true;
 		objExplosion.transform.localScale = new Vector3(1.5f, objExplosion.transform.localScale.y, 2);
 	}

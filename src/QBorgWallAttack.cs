@@ -74,7 +74,7 @@ public class QBorgWallAttack : MonoBehaviour {
 	void explodeWall(){
 		GameObject obj = GameObject.Find (GameConstants.OBJ_OBSTACLE_EXPLOSION);
 		Quaternion objRotation = Quaternion.Euler (0, 180, 0);
-		GameObject objExplosion = Instantiate (obj, transform.position, objRotation) as GameObject;
+		GameObject objExplosion = Instantiate (obj, transform.position, objRotation);
 		Destroy (objExplosion, 3);
 
 		GameObject.Find (GameConstants.OBJ_ENGINE).GetComponent<EngineController> ().generateSoundEffect (GameConstants.SOUND_OBSTACLE_EXPL, 0.5f);

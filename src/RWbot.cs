@@ -123,7 +123,7 @@ public class RWbot : MonoBehaviour {
 				cRotation=Quaternion.Euler(90, 0,0 ); 
 			else
 				cRotation=Quaternion.Euler(90, 90,0 ); 
-			instantExplosion=Instantiate(expGObject,position,cRotation)as GameObject;
+			instantExplosion=Instantiate(expGObject,position,cRotation);
 			instantExplosion.GetComponent<Explosion1>().ID=1;
 			Destroy (instantExplosion, 2);		
 		}
@@ -156,7 +156,7 @@ public class RWbot : MonoBehaviour {
 			laserFabricLife=30f;
 			sizeLaser=.2f;
 		}
-		laserFabric = Instantiate(fabrictObj, position ,cRotation)as GameObject;
+		laserFabric = Instantiate(fabrictObj, position ,cRotation);
 		laserFabric.GetComponent<LaserRWBIKE>().speed=speedShoot;
 		laserFabric.GetComponent<LaserRWBIKE> ().isShoot = true;
 		laserFabric.transform.localScale +=(new Vector3 (sizeLaser, sizeLaser, sizeLaser));

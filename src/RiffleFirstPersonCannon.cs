@@ -32,7 +32,7 @@ public class RiffleFirstPersonCannon : MonoBehaviour {
 		rot = Quaternion.Euler(transform.rotation.eulerAngles.x,
 		                       transform.rotation.eulerAngles.y - 90,
 		                       transform.rotation.eulerAngles.z);
-		bullet = Instantiate(bullet, transform.position, rot) as GameObject;
+		bullet = Instantiate(bullet, transform.position, rot);
 		bullet.GetComponent<LaserDotMotoCannon>().speed = speedShoot;
 		bullet.GetComponent<LaserDotMotoCannon>().isShoot = true;
 		Destroy(bullet, 4f);

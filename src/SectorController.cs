@@ -76,7 +76,7 @@ public class SectorController : MonoBehaviour {
 		position.z = transform.position.z ;
 		cRotation = Quaternion.Euler (laserDegree, laserDegreeY, 0); 
 
-		laserFabric = Instantiate(fabrictObj, position ,cRotation)as GameObject;
+		laserFabric = Instantiate(fabrictObj, position ,cRotation);
 		laserFabric.GetComponent<LaserEnemy> ().isShoot = true;
 		Destroy(laserFabric,4);
 
@@ -243,7 +243,7 @@ public class SectorController : MonoBehaviour {
 			position.y=transform.position.y;
 			position.z=transform.position.z;
 			cRotation=Quaternion.Euler(90, 0,0 ); 
-			instantExplosion=Instantiate(expGObject,position,cRotation)as GameObject;
+			instantExplosion=Instantiate(expGObject,position,cRotation);
 			instantExplosion.GetComponent<Explosion1>().ID=1;
 			Destroy (instantExplosion, 2);		
 		}

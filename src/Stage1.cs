@@ -137,7 +137,7 @@ public class Stage1 : MonoBehaviour, IStage {
 		aPosition.y = transform.position.y;
 		aPosition.z = transform.position.z;
 		aRotation = Quaternion.Euler (0, 0, 0);
-		GameObject anObjNew = Instantiate (cannonPowerUp, aPosition, aRotation) as GameObject;
+		GameObject anObjNew = Instantiate (cannonPowerUp, aPosition, aRotation);
 		
 		CannonMotoPowerUp stageControllerScript = anObjNew.GetComponent<CannonMotoPowerUp>();
 		stageControllerScript.ID = 1;
@@ -169,7 +169,7 @@ public class Stage1 : MonoBehaviour, IStage {
 		aPosition.y = transform.position.y;
 		aPosition.z = transform.position.z;
 		aRotation = Quaternion.Euler (0, 0, 0);
-		GameObject anObjNew = Instantiate (btPowerUp, aPosition, aRotation) as GameObject;
+		GameObject anObjNew = Instantiate (btPowerUp, aPosition, aRotation);
 		
 		swordPowerUp stageControllerScript = anObjNew.GetComponent<swordPowerUp>();
 		stageControllerScript.ID = 1;
@@ -186,7 +186,7 @@ public class Stage1 : MonoBehaviour, IStage {
 		aPosition.y =  y;
 		aPosition.z =  z;
 		aRotation = Quaternion.Euler (0, 0, 0);
-		GameObject anObjNew = Instantiate (Orb, aPosition, aRotation) as GameObject;
+		GameObject anObjNew = Instantiate (Orb, aPosition, aRotation);
 		
 		OrbController stageControllerScript = anObjNew.GetComponent<OrbController>();
 		stageControllerScript.ID = 1;
@@ -205,7 +205,7 @@ public class Stage1 : MonoBehaviour, IStage {
 		aPosition.y =  y;
 		aPosition.z =  z;
 		aRotation = Quaternion.Euler (0, 0, 0);
-		GameObject anObjNew = Instantiate (Orb, aPosition, aRotation) as GameObject;
+		GameObject anObjNew = Instantiate (Orb, aPosition, aRotation);
 		
 		OrbController stageControllerScript = anObjNew.GetComponent<OrbController>();
 		stageControllerScript.ID = 1;
@@ -224,7 +224,7 @@ public class Stage1 : MonoBehaviour, IStage {
 		aPosition.z = z;
 		aRotation = Quaternion.Euler (0, 0, 0);
 		
-		GameObject anObjNew = Instantiate (btPowerUp, aPosition, aRotation) as GameObject;
+		GameObject anObjNew = Instantiate (btPowerUp, aPosition, aRotation);
 		
 		ShieldPowerUpController stageControllerScript = anObjNew.GetComponent<ShieldPowerUpController>();
 		stageControllerScript.ID = 1;	
@@ -265,7 +265,7 @@ public class Stage1 : MonoBehaviour, IStage {
 		aPosition.y = transform.position.y;
 		aPosition.z = transform.position.z;
 		aRotation = Quaternion.Euler (0, 0, 0);
-		GameObject anObjNew = Instantiate (btPowerUp, aPosition, aRotation) as GameObject;
+		GameObject anObjNew = Instantiate (btPowerUp, aPosition, aRotation);
 		
 		ShieldPowerUpController stageControllerScript = anObjNew.GetComponent<ShieldPowerUpController>();
 		stageControllerScript.ID = 1;
@@ -299,7 +299,7 @@ public class Stage1 : MonoBehaviour, IStage {
 		aPosition.z = transform.position.z;
 		aRotation = Quaternion.Euler(270, 0, 0);
 
-		GameObject anObjNew = Instantiate (spinnerPowerUp, aPosition, aRotation) as GameObject;
+		GameObject anObjNew = Instantiate (spinnerPowerUp, aPosition, aRotation);
 		
 		DiscSpinnerPowerUP stageControllerScript = anObjNew.GetComponent<DiscSpinnerPowerUP>();
 		stageControllerScript.ID = 1;
@@ -493,7 +493,7 @@ public class Stage1 : MonoBehaviour, IStage {
 		aPosition.y = transform.position.y;
 		aPosition.z = transform.position.z;
 		aRotation = Quaternion.Euler (0, 0, 0);
-		GameObject anObjNew = Instantiate (Orb, aPosition, aRotation) as GameObject;
+		GameObject anObjNew = Instantiate (Orb, aPosition, aRotation);
 		
 		OrbController stageControllerScript = anObjNew.GetComponent<OrbController>();
 		stageControllerScript.ID = 1;
@@ -537,7 +537,7 @@ public class Stage1 : MonoBehaviour, IStage {
 				aPosition.z = transform.position.z + 100  - (Random.Range(1f,10f));
 				aPosition.y = transform.position.y + 1 +  Random.Range(1f,2f);
 				aPosition.x = transform.position.x  - Random.Range (-2f, 2f);
-				GameObject anObjNew = Instantiate(anObj,aPosition,aRotation) as GameObject;
+				GameObject anObjNew = Instantiate(anObj,aPosition,aRotation);
 				SectorController stageControllerScript = anObjNew.GetComponent<SectorController>();
 				stageControllerScript.ID = 1;
 				stageControllerScript.speed = -1.5f;
@@ -551,7 +551,7 @@ public class Stage1 : MonoBehaviour, IStage {
 				aPosition.y = transform.position.y +1+  Random.Range(1f,2f);
 				aPosition.x = transform.position.x + incrementaPosizioneByte - Random.Range (-2f, 2f);
 			
-				GameObject anObjNew = Instantiate(anObj,aPosition,aRotation) as GameObject;
+				GameObject anObjNew = Instantiate(anObj,aPosition,aRotation);
 				ByterController stageControllerScript = anObjNew.GetComponent<ByterController>();
 				stageControllerScript.ID = 1;
 				stageControllerScript.speed = -1.5f;
@@ -575,7 +575,7 @@ public class Stage1 : MonoBehaviour, IStage {
 					aPosition.x = GameObject.Find (GameConstants.OBJ_DOT).transform.position.x - 230;
 					
 				}
-				GameObject anObjNew = Instantiate(anObj,aPosition,aRotation) as GameObject;
+				GameObject anObjNew = Instantiate(anObj,aPosition,aRotation);
 				if (engineScript.isStageShooter){
 					anObjNew.transform.localScale += new Vector3(300,300,300);
 				}
@@ -610,7 +610,7 @@ public class Stage1 : MonoBehaviour, IStage {
 					speedFalchion = 0.2f;
 					destroyFalchion = false;
 				}
-				GameObject anObjNew = Instantiate(anObj,aPosition,aRotation) as GameObject;
+				GameObject anObjNew = Instantiate(anObj,aPosition,aRotation);
 				FalchionController stageControllerScript = anObjNew.GetComponent<FalchionController>();
 				stageControllerScript.ID = 1;				
 				stageControllerScript.moveType = aType;
@@ -748,7 +748,7 @@ public class Stage1 : MonoBehaviour, IStage {
 		cordinate.z = transform.position.z;
 		rotation = Quaternion.Euler (0, 0, 0);
 		
-		GameObject anObjNew = Instantiate(_local,cordinate,rotation) as GameObject;
+		GameObject anObjNew = Instantiate(_local,cordinate,rotation);
 		if (!aIsObstacleJump && !aIsObstacleTakle){
 			anObjNew.transform.localScale += new Vector3(0,0,Random.Range(1f,2f));
 		}
