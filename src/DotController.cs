@@ -135,7 +135,7 @@ public class DotController : MonoBehaviour {
 		case 4:
 			if(isSwordActive)
 			{
-				animationState = 14;
+				animationState = GameConstants.DOT_STATE_RUN_SWORD;
 			}
 			else
 			{
@@ -242,7 +242,7 @@ public class DotController : MonoBehaviour {
 		}
 		GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLE_FISTPERSON).transform.localScale = new Vector3(1,1,1);
 		GameObject.Find(GameConstants.OBJ_DOT_MOTO).transform.localScale = new Vector3(0,0,0);
-		GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLEMODE).transform.localScale = new Vector3(70,100,100);
+		GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLEMODE).transform.localScale = new Vector3(GameConstants.DOT_MOTO_SCALE_X,GameConstants.DOT_MOTO_SCALE_Y,GameConstants.DOT_MOTO_SCALE_Z);
 		GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLE_FISTPERSON).GetComponent<RiffleFirstPersonCannon>().inShoot = true;
 		
 	}
@@ -259,17 +259,17 @@ public class DotController : MonoBehaviour {
 			GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLE_FISTPERSON).GetComponent<RiffleFirstPersonCannon>().inShoot = false;
 			GameObject.Find(GameConstants.OBJ_MUSIC_TRACK).GetComponent<MusicTracker>().setVolume(0.5f);
 		}
-		if(scaleMoto_X < 70)
+		if(scaleMoto_X < GameConstants.DOT_MOTO_SCALE_X)
 		{
 			scaleMoto_X += 5.2f;
 		}
-		if(scaleMoto_Y_Z < 100)
+		if(scaleMoto_Y_Z < GameConstants.DOT_MOTO_SCALE_Y)
 		{
 			scaleMoto_Y_Z += 5.2f;
 		}
 		GameObject.Find(GameConstants.OBJ_DOT_MOTO).transform.localScale = new Vector3(scaleMoto_X,scaleMoto_Y_Z,scaleMoto_Y_Z);
 		GameObject.Find(GameConstants.OBJ_DOT_MOTO_RIFFLEMODE).transform.localScale = new Vector3(0,0,0);
-		if(scaleMoto_X < 70 || scaleMoto_Y_Z < 100 || timeEffectGrabMoto < 15)
+		if(scaleMoto_X < GameConstants.DOT_MOTO_SCALE_X || scaleMoto_Y_Z < GameConstants.DOT_MOTO_SCALE_Y || timeEffectGrabMoto < 15)
 		{
 			GameObject.Find(GameConstants.OBJ_EFFECT_GET_MOTO).GetComponent<EffectCreateMoto>().activateEffect = true;
 			timeEffectGrabMoto += Time.deltaTime;

@@ -13,7 +13,7 @@ public class MusicTracker : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		audioSource = GetComponent<AudioSource>();
-		audioSource.clip = audioClip [0];
+		audioSource.clip = audioClip [GameConstants.MUSIC_INTRO];
 	}
 	
 	// Update is called once per frame
