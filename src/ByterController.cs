@@ -168,7 +168,6 @@ public class ByterController : MonoBehaviour
 	{
 		float distDot = Vector3.Distance(GameObject.Find(GameConstants.OBJ_DOT).transform.position, this.transform.position);
 
-		float tglIntervals = 0.3f;
         if (goaway)
         {
             speed = -1.5f;

@@ -107,9 +107,8 @@ public class EngineController : MonoBehaviour
         {
             dotController.animationState = GameConstants.DOT_STATE_RESTART_TO_BE_CONTINUE;
             cameraEndingView = 10;
-            string ss = scoreLoaded.ToString();
             long newScore = (long)scoreLoaded;
-            Debug.Log("Score load = " + ss);
+            Debug.Log("Score load = " + scoreLoaded);
             GameObject.Find(GameConstants.OBJ_FULL_SCORE).GetComponent<TFullScore>().fullPoint = newScore;
             if (GameObject.Find(GameConstants.OBJ_SECTIONS).GetComponent<TSections>().isContinue)
             {

@@ -178,7 +178,6 @@ public class FalchionController : MonoBehaviour {
 
 				float rotX = 0;
 				float rotY = 0;
-				float rotZ = 0;
 
 				// After 20 seconds of hovering, the craft is scheduled for removal in 5 seconds;
 				// isCrash also keeps it in this branch.
