@@ -201,7 +201,7 @@ public class EngineController : MonoBehaviour
 
     private bool isScorePresent()
     {
-        bool flag = false;
+        bool isPresent = false;
         GameObject[] scorep = GameObject.FindGameObjectsWithTag(GameConstants.DOT_SCORE_TAG);
         foreach (GameObject item in scorep)
         {
@@ -210,11 +210,11 @@ public class EngineController : MonoBehaviour
                 ScorePoint so = item.GetComponent<ScorePoint>();
                 if (so.ID != 0)
                 {
-                    flag = true;
+                    isPresent = true;
                 }
             }
         }
-        return flag;
+        return isPresent;
     }
 
     /*******LEVEL 1*******/

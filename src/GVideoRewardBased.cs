@@ -61,13 +61,13 @@ public class GVideoRewardBased : MonoBehaviour
 	
 	public bool videoGameOver(){
 
-		bool reVa = false;
+		bool isShown = false;
 		if (rewardBasedVideo.IsLoaded())
 		{
 			rewardBasedVideo.Show();
-			reVa = true;
+			isShown = true;
 		}
-		return reVa;
+		return isShown;
 	}
 
 	// Update is called once per frame

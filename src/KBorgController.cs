@@ -1221,8 +1221,8 @@ public class KBorgController : MonoBehaviour {
 		
 		rot = Quaternion.Euler(0,180,0);
 		
-		GameObject Temp_Bullet_Handler = Instantiate(obstacleExplosion, pos, rot);
-		Destroy(Temp_Bullet_Handler, 3);
+		GameObject objExplosion = Instantiate(obstacleExplosion, pos, rot);
+		Destroy(objExplosion, 3);
 	}
 	
 	private void generateExplosion(float xrotation, float incrZ)
@@ -1241,9 +1241,9 @@ public class KBorgController : MonoBehaviour {
 		
 			rot = Quaternion.Euler(xrotation ,0,0);
 		
-			GameObject Temp_Bullet_Handler = Instantiate(explosion, pos, rot);
-			Temp_Bullet_Handler.GetComponent<Explosion1>().ID = 1;
-			Destroy(Temp_Bullet_Handler, 2);
+			GameObject objExplosion = Instantiate(explosion, pos, rot);
+			objExplosion.GetComponent<Explosion1>().ID = 1;
+			Destroy(objExplosion, 2);
 		}
 	}
 	
@@ -1260,8 +1260,8 @@ public class KBorgController : MonoBehaviour {
 		
 		rot = Quaternion.Euler(0,0,0);
 		
-		GameObject Temp_Bullet_Handler = Instantiate(floorExplosion, pos, rot);
-		Destroy(Temp_Bullet_Handler, 1);
+		GameObject objExplosion = Instantiate(floorExplosion, pos, rot);
+		Destroy(objExplosion, 1);
 	}
 	
 	
