@@ -1,4 +1,4 @@
-// One test for each job of jobs.md, driven as the host example drives the game.
+// One test for each thing the game does, driven as the host example drives the game.
 using System.Linq;
 using Example;
 using GoogleMobileAds.Api;

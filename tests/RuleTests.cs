@@ -1,4 +1,4 @@
-// The rules the jobs rest on, part by part: obstacles, counters, energy, shots, lives, enemy waves, the
+// The rules the game rests on, part by part: obstacles, counters, energy, shots, lives, enemy waves, the
 // pyramid and the saved status.
 using Example;
 using UnityEngine;
