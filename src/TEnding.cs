@@ -45,7 +45,7 @@ public class TEnding : MonoBehaviour {
 					stepEnding++;
 					if(stepEnding < sprites.Length)
 					{
-						imgEnding.sprite = sprites[(int)stepEnding];
+						imgEnding.sprite = sprites[stepEnding];
 					}
 
 					timeEnding = 0;
@@ -53,7 +53,7 @@ public class TEnding : MonoBehaviour {
 				timeEnding += Time.deltaTime;
 			}else{
 				transform.position = new Vector2(Screen.width/2,Screen.height/2);
-				imgEnding.sprite = sprites[(int)stepEnding];
+				imgEnding.sprite = sprites[stepEnding];
 			}
 
 			positionText();
@@ -62,7 +62,7 @@ public class TEnding : MonoBehaviour {
 	
 	void positionText()
 	{
-		switch ((int)stepEnding) 
+		switch (stepEnding) 
 		{
 			case 0:
 			txtDescription.GetComponent<RectTransform>().localPosition = new Vector2(txtDescription.GetComponent<RectTransform>().localPosition.x+0.1f, txtDescription.GetComponent<RectTransform>().localPosition.y);
